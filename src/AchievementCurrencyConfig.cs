@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex
+{
+    [CreateAssetMenu(menuName = "Config/Currencies/AchievementCurrency")]
+    public class AchievementCurrencyConfig : Common.Currency
+    {
+    }
+}

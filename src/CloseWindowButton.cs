@@ -1,0 +1,24 @@
+using System;
+using Zalvevex.Common;
+using Zalvevex.Common.GUI;
+using UnityEngine;
+using UnityEngine.UI;
+using Zenject;
+
+namespace Zalvevex
+{
+    [RequireComponent(typeof(Button))]
+    public class CloseWindowButton: MonoBehaviour
+    {
+        public Window _window;
+
+        [Inject]
+        void Init()
+        {
+            if (_window == null)
+                throw new Exception($"CloseWindowButton - Missing Window Reference!{this.transform.GetScenePath()}");
+            
+            GetComponent<Button>().onClick.AddListener(_window.Close);
+        }
+    }
+}

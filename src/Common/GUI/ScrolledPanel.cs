@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Zalvevex.Common.GUI
+{
+	public class ScrolledPanel : MonoBehaviour
+	{
+	}
+}

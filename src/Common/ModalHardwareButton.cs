@@ -1,0 +1,10 @@
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+namespace Zalvevex.Common
+{
+	public class ModalHardwareButton : HardwareButton
+	{
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+namespace Zalvevex.Common {
+	public abstract class ReferenceDeserializationStrategy : ScriptableObject {
+
+		public abstract UnityEngine.Object GetReference(string type, string serialized);
+	}
+}

@@ -1,0 +1,72 @@
+using System;
+using HighlyFramework.Timers;
+using TMPro;
+using UnityEngine;
+
+namespace Zalvevex.Common
+{
+	public class StoperIndicator : MonoBehaviour
+	{
+		[SerializeField] protected TextMeshProUGUI _timerText;
+
+		private Timer.Task _timerTask;
+		private int _minutes;
+
+		private void updateTimerText()
+		{
+			_minutes--;
+
+			setTimerText(_minutes);
+
+			_timerTask = Timer.InvokeDelayed(60f, updateTimerText, recursive: true);
+		}
+
+		private void setTimerText(int aMinutes)
+		{
+			int minutes = aMinutes / 60;
+			aMinutes %= 60;
+			string timerText = String.Empty;
+			if (minutes < 10)
+			{
+				timerText += "0";
+			}
+
+			timerText += Convert.ToString(minutes) + ":";
+
+			if (aMinutes < 10)
+			{
+				timerText += "0";
+			}
+
+			timerText += Convert.ToString(aMinutes);
+			_timerText.text = timerText;
+		}
+
+		public void SetTime(DateTime aTargetTime)
+		{
+			SetTime((int)(aTargetTime - DateTime.Now).TotalSeconds);
+		}
+
+		public void SetTime(int aCountdownInSeconds)
+		{
+			_minutes = aCountdownInSeconds / 60 + 1;
+			setTimerText(_minutes);
+
+			aCountdownInSeconds %= 60;
+
+			if (_timerTask != null) _timerTask.Abort();
+
+			_timerTask = Timer.InvokeDelayed(aCountdownInSeconds, updateTimerText, recursive: true);
+		}
+
+		public void SetActive(bool aNewActive)
+		{
+			gameObject.SetActive(aNewActive);
+		}
+
+		private void OnDisable()
+		{
+			if (_timerTask != null) _timerTask.Abort();
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using Zenject;
+
+namespace Zalvevex
+{
+    public class GameStateInstaller : Installer<GameStateInstaller>
+    {
+        public GameStateInstaller()
+        {
+        }
+
+        public override void InstallBindings()
+        {
+            Container.Bind<GameStateService>().AsSingle();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex
+{
+    [Meta]
+    [Unique]
+    [Cleanup(CleanupMode.DestroyEntity)]
+    [Event(EventTarget.Any)]
+    public class InAppPurchaseStartedComponent : IComponent
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex
+{
+	[Meta, Event(EventTarget.Any), Cleanup(CleanupMode.RemoveComponent)]
+	public class NewHighscoreComponent : IComponent
+	{
+
+	}
+}

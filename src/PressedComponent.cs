@@ -1,0 +1,5 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+[Unique, Input]
+public class PressedComponent : IComponent { }

@@ -1,0 +1,13 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex
+{
+    [Meta]
+    [Unique]
+    [Event(EventTarget.Any)]
+    [Cleanup(CleanupMode.DestroyEntity)]
+    public class TutorialRequestedComponent : IComponent
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex
+{
+    [Meta]
+    [Unique]
+    public class TutorialScheduledComponent : IComponent
+    {
+    }
+}
