@@ -1,6 +1,5 @@
 using Entitas;
 using Entitas.CodeGeneration.Attributes;
-using UnityEngine.Purchasing;
 using Zenject;
 
 namespace Zalvevex

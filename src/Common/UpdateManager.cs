@@ -7,11 +7,6 @@ using UnityEngine;
 
 namespace Zalvevex.Common
 {
-    public interface IUpdateable
-    {
-        void UpdateCallback();
-    }
-
     public class UpdateManager : MonoBehaviour
     {
         private List<IUpdateable> _listeners;

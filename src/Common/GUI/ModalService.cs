@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Zalvevex.Utils;
 using UnityEngine;
 using Zenject;
 

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex.Builder
+{
+    public class PlatformSpecificAttribute : PropertyAttribute
+    {
+        public RuntimePlatform platform;
+    }
+}

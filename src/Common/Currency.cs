@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace Zalvevex.Common
+{
+    public class Currency : ScriptableObject
+    {
+    }
+}
