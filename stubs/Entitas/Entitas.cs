@@ -124,7 +124,9 @@ namespace Entitas
         // For unique components: the one entity that has T, or null.
         public TEntity Unique<T>() where T : IComponent => GetGroup(Matcher<TEntity>.AllOf(typeof(T))).GetSingleEntity();
 
-        public bool IsFlag<T>() where T : IComponent => Unique<T>() != null;
+        public T GetUnique<T>() where T : IComponent => Unique<T>() is TEntity entity ? entity.Get<T>() : default;
+
+        public bool HasUnique<T>() where T : IComponent => Unique<T>() != null;
 
         public void SetFlag<T>(bool value) where T : IComponent, new()
         {

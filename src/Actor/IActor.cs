@@ -1,0 +1,6 @@
+namespace Zalvevex.Actor
+{
+    public interface IActor
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Zalvevex
+{
+    public enum GameState
+    {
+        Menu,
+        Gameplay,
+        GameOver,
+        PostGameplay
+    }
+}
