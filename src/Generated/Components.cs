@@ -9,12 +9,6 @@ public sealed partial class GameEntity
 {
     public ActorComponent actor => Get<ActorComponent>();
     public void AddActor(IActor newValue) => AddComponent(new ActorComponent { value = newValue });
-    public DamageComponent damage => Get<DamageComponent>();
-    public RadiusComponent radius => Get<RadiusComponent>();
-    public BoardElementsListComponent boardElementsList => Get<BoardElementsListComponent>();
-    public ScoreComponent score => Get<ScoreComponent>();
-    public LastScoreComponent lastScore => Get<LastScoreComponent>();
-    public ReviveTimerComponent reviveTimer => Get<ReviveTimerComponent>();
     public bool isCollected { get => Has<CollectedComponent>(); set => Flag<CollectedComponent>(value); }
     public bool isPauseRequestEnable => Has<PauseRequestEnableComponent>();
     public bool isPauseRequestDisable => Has<PauseRequestDisableComponent>();
@@ -34,19 +28,11 @@ public sealed partial class GameContext
 
 public sealed partial class MetaEntity
 {
-    public AdsWatchedComponent adsWatched => Get<AdsWatchedComponent>();
     public GameStateComponent gameState => Get<GameStateComponent>();
     public bool hasGameState => Has<GameStateComponent>();
-    public HighscoreComponent highscore => Get<HighscoreComponent>();
-    public LoginsInARowComponent loginsInARow => Get<LoginsInARowComponent>();
     public bool hasLoginsInARow => Has<LoginsInARowComponent>();
-    public SkinComponent skin => Get<SkinComponent>();
-    public StageComponent stage => Get<StageComponent>();
     public bool hasStage => Has<StageComponent>();
-    public StageDistanceComponent stageDistance => Get<StageDistanceComponent>();
     public bool hasStageDistance => Has<StageDistanceComponent>();
-    public StageDistanceTargetComponent stageDistanceTarget => Get<StageDistanceTargetComponent>();
-    public StageFinishedResultComponent stageFinishedResult => Get<StageFinishedResultComponent>();
     public NewSkinUnlockedComponent newSkinUnlocked => Get<NewSkinUnlockedComponent>();
     public bool hasNewSkinUnlocked => Has<NewSkinUnlockedComponent>();
     public void AddNewSkinUnlocked(string newValue) => AddComponent(new NewSkinUnlockedComponent { value = newValue });

@@ -1,10 +1,11 @@
 // Stands for the output of the Entitas code generator, written by hand in short form: for each
 // [Event(EventTarget.Any)] component, its listener interface and the event system that calls every
 // listener when the component is added or replaced (or removed, for the Removed events).
-using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Entitas;
+using UnityEngine;
 using Zalvevex;
 
 public sealed class ListenerComponent<TListener> : IComponent
@@ -24,13 +25,13 @@ public static class ListenerExtensions
 
 public class AnyEventSystem<TEntity, TComponent, TListener> : ReactiveSystem<TEntity> where TEntity : Entity where TComponent : IComponent
 {
+    private static readonly MethodInfo _notify = typeof(TListener).GetMethods()[0];
+    private static readonly FieldInfo[] _fields = typeof(TComponent).GetFields();
     private readonly IGroup<TEntity> _listeners;
-    private readonly Action<TListener, TEntity> _notify;
 
-    public AnyEventSystem(IContext<TEntity> context, Action<TListener, TEntity> notify) : base(context)
+    public AnyEventSystem(IContext<TEntity> context) : base(context)
     {
         _listeners = context.GetGroup(Matcher<TEntity>.AllOf(typeof(ListenerComponent<TListener>)));
-        _notify = notify;
     }
 
     protected virtual bool Removed => false;
@@ -43,13 +44,15 @@ public class AnyEventSystem<TEntity, TComponent, TListener> : ReactiveSystem<TEn
 
     protected override bool Filter(TEntity entity) => entity.Has<TComponent>() != Removed;
 
+    // Calls OnX(entity, the component's fields...) on every listener.
     protected override void Execute(List<TEntity> entities)
     {
         foreach (var entity in entities)
         {
+            var args = new object[] { entity }.Concat(_fields.Select(f => f.GetValue(entity.Get<TComponent>()))).ToArray();
             foreach (var listener in _listeners.GetEntities().SelectMany(e => e.Get<ListenerComponent<TListener>>().value.ToArray()))
             {
-                _notify(listener, entity);
+                Engine.Invoke(_notify, listener, args);
             }
         }
     }
@@ -57,10 +60,14 @@ public class AnyEventSystem<TEntity, TComponent, TListener> : ReactiveSystem<TEn
 
 public class AnyRemovedEventSystem<TEntity, TComponent, TListener> : AnyEventSystem<TEntity, TComponent, TListener> where TEntity : Entity where TComponent : IComponent
 {
-    public AnyRemovedEventSystem(IContext<TEntity> context, Action<TListener, TEntity> notify) : base(context, notify) { }
+    public AnyRemovedEventSystem(IContext<TEntity> context) : base(context) { }
 
     protected override bool Removed => true;
 }
+
+public class GameEventSystem<TComponent, TListener> : AnyEventSystem<GameEntity, TComponent, TListener> where TComponent : IComponent { public GameEventSystem(IContext<GameEntity> c) : base(c) { } }
+public class GameRemovedEventSystem<TComponent, TListener> : AnyRemovedEventSystem<GameEntity, TComponent, TListener> where TComponent : IComponent { public GameRemovedEventSystem(IContext<GameEntity> c) : base(c) { } }
+public class MetaEventSystem<TComponent, TListener> : AnyEventSystem<MetaEntity, TComponent, TListener> where TComponent : IComponent { public MetaEventSystem(IContext<MetaEntity> c) : base(c) { } }
 
 public sealed partial class GameEntity
 {
@@ -76,89 +83,89 @@ public sealed partial class MetaEntity
 
 
 public interface IBoardElementsListListener { void OnBoardElementsList(GameEntity entity, List<GameEntity> value); }
-public sealed class BoardElementsListEventSystem : AnyEventSystem<GameEntity, BoardElementsListComponent, IBoardElementsListListener> { public BoardElementsListEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnBoardElementsList(e, e.boardElementsList.value)) { } }
+public sealed class BoardElementsListEventSystem : GameEventSystem<BoardElementsListComponent, IBoardElementsListListener> { public BoardElementsListEventSystem(Contexts c) : base(c.game) { } }
 public interface ICollectedListener { void OnCollected(GameEntity entity); }
-public sealed class CollectedEventSystem : AnyEventSystem<GameEntity, CollectedComponent, ICollectedListener> { public CollectedEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnCollected(e)) { } }
+public sealed class CollectedEventSystem : GameEventSystem<CollectedComponent, ICollectedListener> { public CollectedEventSystem(Contexts c) : base(c.game) { } }
 public interface IDamageListener { void OnDamage(GameEntity entity, int value); }
-public sealed class DamageEventSystem : AnyEventSystem<GameEntity, DamageComponent, IDamageListener> { public DamageEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnDamage(e, e.damage.value)) { } }
+public sealed class DamageEventSystem : GameEventSystem<DamageComponent, IDamageListener> { public DamageEventSystem(Contexts c) : base(c.game) { } }
 public interface ILastScoreListener { void OnLastScore(GameEntity entity, int value); }
-public sealed class LastScoreEventSystem : AnyEventSystem<GameEntity, LastScoreComponent, ILastScoreListener> { public LastScoreEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnLastScore(e, e.lastScore.value)) { } }
+public sealed class LastScoreEventSystem : GameEventSystem<LastScoreComponent, ILastScoreListener> { public LastScoreEventSystem(Contexts c) : base(c.game) { } }
 public interface IPausedListener { void OnPaused(GameEntity entity); }
-public sealed class PausedEventSystem : AnyEventSystem<GameEntity, PausedComponent, IPausedListener> { public PausedEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnPaused(e)) { } }
+public sealed class PausedEventSystem : GameEventSystem<PausedComponent, IPausedListener> { public PausedEventSystem(Contexts c) : base(c.game) { } }
 public interface IPausedRemovedListener { void OnPausedRemoved(GameEntity entity); }
-public sealed class PausedRemovedEventSystem : AnyRemovedEventSystem<GameEntity, PausedComponent, IPausedRemovedListener> { public PausedRemovedEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnPausedRemoved(e)) { } }
+public sealed class PausedRemovedEventSystem : GameRemovedEventSystem<PausedComponent, IPausedRemovedListener> { public PausedRemovedEventSystem(Contexts c) : base(c.game) { } }
 public interface IPauseRequestDisableListener { void OnPauseRequestDisable(GameEntity entity); }
-public sealed class PauseRequestDisableEventSystem : AnyEventSystem<GameEntity, PauseRequestDisableComponent, IPauseRequestDisableListener> { public PauseRequestDisableEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnPauseRequestDisable(e)) { } }
+public sealed class PauseRequestDisableEventSystem : GameEventSystem<PauseRequestDisableComponent, IPauseRequestDisableListener> { public PauseRequestDisableEventSystem(Contexts c) : base(c.game) { } }
 public interface IPauseRequestEnableListener { void OnPauseRequestEnable(GameEntity entity); }
-public sealed class PauseRequestEnableEventSystem : AnyEventSystem<GameEntity, PauseRequestEnableComponent, IPauseRequestEnableListener> { public PauseRequestEnableEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnPauseRequestEnable(e)) { } }
+public sealed class PauseRequestEnableEventSystem : GameEventSystem<PauseRequestEnableComponent, IPauseRequestEnableListener> { public PauseRequestEnableEventSystem(Contexts c) : base(c.game) { } }
 public interface IRadiusListener { void OnRadius(GameEntity entity, float value); }
-public sealed class RadiusEventSystem : AnyEventSystem<GameEntity, RadiusComponent, IRadiusListener> { public RadiusEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnRadius(e, e.radius.value)) { } }
+public sealed class RadiusEventSystem : GameEventSystem<RadiusComponent, IRadiusListener> { public RadiusEventSystem(Contexts c) : base(c.game) { } }
 public interface IReviveListener { void OnRevive(GameEntity entity); }
-public sealed class ReviveEventSystem : AnyEventSystem<GameEntity, ReviveComponent, IReviveListener> { public ReviveEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnRevive(e)) { } }
+public sealed class ReviveEventSystem : GameEventSystem<ReviveComponent, IReviveListener> { public ReviveEventSystem(Contexts c) : base(c.game) { } }
 public interface IReviveOfferListener { void OnReviveOffer(GameEntity entity); }
-public sealed class ReviveOfferEventSystem : AnyEventSystem<GameEntity, ReviveOfferComponent, IReviveOfferListener> { public ReviveOfferEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnReviveOffer(e)) { } }
+public sealed class ReviveOfferEventSystem : GameEventSystem<ReviveOfferComponent, IReviveOfferListener> { public ReviveOfferEventSystem(Contexts c) : base(c.game) { } }
 public interface IReviveOfferRemovedListener { void OnReviveOfferRemoved(GameEntity entity); }
-public sealed class ReviveOfferRemovedEventSystem : AnyRemovedEventSystem<GameEntity, ReviveOfferComponent, IReviveOfferRemovedListener> { public ReviveOfferRemovedEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnReviveOfferRemoved(e)) { } }
+public sealed class ReviveOfferRemovedEventSystem : GameRemovedEventSystem<ReviveOfferComponent, IReviveOfferRemovedListener> { public ReviveOfferRemovedEventSystem(Contexts c) : base(c.game) { } }
 public interface IReviveRequestListener { void OnReviveRequest(GameEntity entity); }
-public sealed class ReviveRequestEventSystem : AnyEventSystem<GameEntity, ReviveRequestComponent, IReviveRequestListener> { public ReviveRequestEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnReviveRequest(e)) { } }
+public sealed class ReviveRequestEventSystem : GameEventSystem<ReviveRequestComponent, IReviveRequestListener> { public ReviveRequestEventSystem(Contexts c) : base(c.game) { } }
 public interface IReviveTimerListener { void OnReviveTimer(GameEntity entity, float value); }
-public sealed class ReviveTimerEventSystem : AnyEventSystem<GameEntity, ReviveTimerComponent, IReviveTimerListener> { public ReviveTimerEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnReviveTimer(e, e.reviveTimer.value)) { } }
+public sealed class ReviveTimerEventSystem : GameEventSystem<ReviveTimerComponent, IReviveTimerListener> { public ReviveTimerEventSystem(Contexts c) : base(c.game) { } }
 public interface IScoreListener { void OnScore(GameEntity entity, int value); }
-public sealed class ScoreEventSystem : AnyEventSystem<GameEntity, ScoreComponent, IScoreListener> { public ScoreEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnScore(e, e.score.value)) { } }
+public sealed class ScoreEventSystem : GameEventSystem<ScoreComponent, IScoreListener> { public ScoreEventSystem(Contexts c) : base(c.game) { } }
 public interface IThreatCollisionListener { void OnThreatCollision(GameEntity entity); }
-public sealed class ThreatCollisionEventSystem : AnyEventSystem<GameEntity, ThreatCollisionComponent, IThreatCollisionListener> { public ThreatCollisionEventSystem(Contexts contexts) : base(contexts.game, (l, e) => l.OnThreatCollision(e)) { } }
+public sealed class ThreatCollisionEventSystem : GameEventSystem<ThreatCollisionComponent, IThreatCollisionListener> { public ThreatCollisionEventSystem(Contexts c) : base(c.game) { } }
 
 public interface IAchievementCompletedListener { void OnAchievementCompleted(MetaEntity entity); }
-public sealed class AchievementCompletedEventSystem : AnyEventSystem<MetaEntity, AchievementCompletedComponent, IAchievementCompletedListener> { public AchievementCompletedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnAchievementCompleted(e)) { } }
+public sealed class AchievementCompletedEventSystem : MetaEventSystem<AchievementCompletedComponent, IAchievementCompletedListener> { public AchievementCompletedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IAchievementCompletedInCurrentSessionListener { void OnAchievementCompletedInCurrentSession(MetaEntity entity); }
-public sealed class AchievementCompletedInCurrentSessionEventSystem : AnyEventSystem<MetaEntity, AchievementCompletedInCurrentSessionComponent, IAchievementCompletedInCurrentSessionListener> { public AchievementCompletedInCurrentSessionEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnAchievementCompletedInCurrentSession(e)) { } }
+public sealed class AchievementCompletedInCurrentSessionEventSystem : MetaEventSystem<AchievementCompletedInCurrentSessionComponent, IAchievementCompletedInCurrentSessionListener> { public AchievementCompletedInCurrentSessionEventSystem(Contexts c) : base(c.meta) { } }
 public interface IAdsWatchedListener { void OnAdsWatched(MetaEntity entity, int value); }
-public sealed class AdsWatchedEventSystem : AnyEventSystem<MetaEntity, AdsWatchedComponent, IAdsWatchedListener> { public AdsWatchedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnAdsWatched(e, e.adsWatched.value)) { } }
+public sealed class AdsWatchedEventSystem : MetaEventSystem<AdsWatchedComponent, IAdsWatchedListener> { public AdsWatchedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IColorSchemeChangedListener { void OnColorSchemeChanged(MetaEntity entity); }
-public sealed class ColorSchemeChangedEventSystem : AnyEventSystem<MetaEntity, ColorSchemeChangedComponent, IColorSchemeChangedListener> { public ColorSchemeChangedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnColorSchemeChanged(e)) { } }
+public sealed class ColorSchemeChangedEventSystem : MetaEventSystem<ColorSchemeChangedComponent, IColorSchemeChangedListener> { public ColorSchemeChangedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IGameStateListener { void OnGameState(MetaEntity entity, GameState current, GameState previous); }
-public sealed class GameStateEventSystem : AnyEventSystem<MetaEntity, GameStateComponent, IGameStateListener> { public GameStateEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnGameState(e, e.gameState.current, e.gameState.previous)) { } }
+public sealed class GameStateEventSystem : MetaEventSystem<GameStateComponent, IGameStateListener> { public GameStateEventSystem(Contexts c) : base(c.meta) { } }
 public interface IHighscoreListener { void OnHighscore(MetaEntity entity, int value); }
-public sealed class HighscoreEventSystem : AnyEventSystem<MetaEntity, HighscoreComponent, IHighscoreListener> { public HighscoreEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnHighscore(e, e.highscore.value)) { } }
+public sealed class HighscoreEventSystem : MetaEventSystem<HighscoreComponent, IHighscoreListener> { public HighscoreEventSystem(Contexts c) : base(c.meta) { } }
 public interface IInAppPurchaseCompletedListener { void OnInAppPurchaseCompleted(MetaEntity entity); }
-public sealed class InAppPurchaseCompletedEventSystem : AnyEventSystem<MetaEntity, InAppPurchaseCompletedComponent, IInAppPurchaseCompletedListener> { public InAppPurchaseCompletedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnInAppPurchaseCompleted(e)) { } }
+public sealed class InAppPurchaseCompletedEventSystem : MetaEventSystem<InAppPurchaseCompletedComponent, IInAppPurchaseCompletedListener> { public InAppPurchaseCompletedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IInAppPurchaseStartedListener { void OnInAppPurchaseStarted(MetaEntity entity); }
-public sealed class InAppPurchaseStartedEventSystem : AnyEventSystem<MetaEntity, InAppPurchaseStartedComponent, IInAppPurchaseStartedListener> { public InAppPurchaseStartedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnInAppPurchaseStarted(e)) { } }
+public sealed class InAppPurchaseStartedEventSystem : MetaEventSystem<InAppPurchaseStartedComponent, IInAppPurchaseStartedListener> { public InAppPurchaseStartedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IInterstitialAdStartedListener { void OnInterstitialAdStarted(MetaEntity entity); }
-public sealed class InterstitialAdStartedEventSystem : AnyEventSystem<MetaEntity, InterstitialAdStartedComponent, IInterstitialAdStartedListener> { public InterstitialAdStartedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnInterstitialAdStarted(e)) { } }
+public sealed class InterstitialAdStartedEventSystem : MetaEventSystem<InterstitialAdStartedComponent, IInterstitialAdStartedListener> { public InterstitialAdStartedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IInterstitialAdWatchedListener { void OnInterstitialAdWatched(MetaEntity entity); }
-public sealed class InterstitialAdWatchedEventSystem : AnyEventSystem<MetaEntity, InterstitialAdWatchedComponent, IInterstitialAdWatchedListener> { public InterstitialAdWatchedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnInterstitialAdWatched(e)) { } }
+public sealed class InterstitialAdWatchedEventSystem : MetaEventSystem<InterstitialAdWatchedComponent, IInterstitialAdWatchedListener> { public InterstitialAdWatchedEventSystem(Contexts c) : base(c.meta) { } }
 public interface ILoginsInARowListener { void OnLoginsInARow(MetaEntity entity, int value); }
-public sealed class LoginsInARowEventSystem : AnyEventSystem<MetaEntity, LoginsInARowComponent, ILoginsInARowListener> { public LoginsInARowEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnLoginsInARow(e, e.loginsInARow.value)) { } }
+public sealed class LoginsInARowEventSystem : MetaEventSystem<LoginsInARowComponent, ILoginsInARowListener> { public LoginsInARowEventSystem(Contexts c) : base(c.meta) { } }
 public interface INewHighscoreListener { void OnNewHighscore(MetaEntity entity); }
-public sealed class NewHighscoreEventSystem : AnyEventSystem<MetaEntity, NewHighscoreComponent, INewHighscoreListener> { public NewHighscoreEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnNewHighscore(e)) { } }
+public sealed class NewHighscoreEventSystem : MetaEventSystem<NewHighscoreComponent, INewHighscoreListener> { public NewHighscoreEventSystem(Contexts c) : base(c.meta) { } }
 public interface INewSkinUnlockedListener { void OnNewSkinUnlocked(MetaEntity entity, string value); }
-public sealed class NewSkinUnlockedEventSystem : AnyEventSystem<MetaEntity, NewSkinUnlockedComponent, INewSkinUnlockedListener> { public NewSkinUnlockedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnNewSkinUnlocked(e, e.newSkinUnlocked.value)) { } }
+public sealed class NewSkinUnlockedEventSystem : MetaEventSystem<NewSkinUnlockedComponent, INewSkinUnlockedListener> { public NewSkinUnlockedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IPayingUserListener { void OnPayingUser(MetaEntity entity); }
-public sealed class PayingUserEventSystem : AnyEventSystem<MetaEntity, PayingUserComponent, IPayingUserListener> { public PayingUserEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnPayingUser(e)) { } }
+public sealed class PayingUserEventSystem : MetaEventSystem<PayingUserComponent, IPayingUserListener> { public PayingUserEventSystem(Contexts c) : base(c.meta) { } }
 public interface IPromptRateUsListener { void OnPromptRateUs(MetaEntity entity); }
-public sealed class PromptRateUsEventSystem : AnyEventSystem<MetaEntity, PromptRateUsComponent, IPromptRateUsListener> { public PromptRateUsEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnPromptRateUs(e)) { } }
+public sealed class PromptRateUsEventSystem : MetaEventSystem<PromptRateUsComponent, IPromptRateUsListener> { public PromptRateUsEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRateUsDeclinedListener { void OnRateUsDeclined(MetaEntity entity); }
-public sealed class RateUsDeclinedEventSystem : AnyEventSystem<MetaEntity, RateUsDeclinedComponent, IRateUsDeclinedListener> { public RateUsDeclinedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnRateUsDeclined(e)) { } }
+public sealed class RateUsDeclinedEventSystem : MetaEventSystem<RateUsDeclinedComponent, IRateUsDeclinedListener> { public RateUsDeclinedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRateUsFinishedListener { void OnRateUsFinished(MetaEntity entity); }
-public sealed class RateUsFinishedEventSystem : AnyEventSystem<MetaEntity, RateUsFinishedComponent, IRateUsFinishedListener> { public RateUsFinishedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnRateUsFinished(e)) { } }
+public sealed class RateUsFinishedEventSystem : MetaEventSystem<RateUsFinishedComponent, IRateUsFinishedListener> { public RateUsFinishedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRateUsPostponedListener { void OnRateUsPostponed(MetaEntity entity); }
-public sealed class RateUsPostponedEventSystem : AnyEventSystem<MetaEntity, RateUsPostponedComponent, IRateUsPostponedListener> { public RateUsPostponedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnRateUsPostponed(e)) { } }
+public sealed class RateUsPostponedEventSystem : MetaEventSystem<RateUsPostponedComponent, IRateUsPostponedListener> { public RateUsPostponedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRewardedAdLoadFailedListener { void OnRewardedAdLoadFailed(MetaEntity entity); }
-public sealed class RewardedAdLoadFailedEventSystem : AnyEventSystem<MetaEntity, RewardedAdLoadFailedComponent, IRewardedAdLoadFailedListener> { public RewardedAdLoadFailedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnRewardedAdLoadFailed(e)) { } }
+public sealed class RewardedAdLoadFailedEventSystem : MetaEventSystem<RewardedAdLoadFailedComponent, IRewardedAdLoadFailedListener> { public RewardedAdLoadFailedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRewardedAdStartedListener { void OnRewardedAdStarted(MetaEntity entity); }
-public sealed class RewardedAdStartedEventSystem : AnyEventSystem<MetaEntity, RewardedAdStartedComponent, IRewardedAdStartedListener> { public RewardedAdStartedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnRewardedAdStarted(e)) { } }
+public sealed class RewardedAdStartedEventSystem : MetaEventSystem<RewardedAdStartedComponent, IRewardedAdStartedListener> { public RewardedAdStartedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRewardedAdWatchedListener { void OnRewardedAdWatched(MetaEntity entity); }
-public sealed class RewardedAdWatchedEventSystem : AnyEventSystem<MetaEntity, RewardedAdWatchedComponent, IRewardedAdWatchedListener> { public RewardedAdWatchedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnRewardedAdWatched(e)) { } }
+public sealed class RewardedAdWatchedEventSystem : MetaEventSystem<RewardedAdWatchedComponent, IRewardedAdWatchedListener> { public RewardedAdWatchedEventSystem(Contexts c) : base(c.meta) { } }
 public interface ISkinListener { void OnSkin(MetaEntity entity, string value); }
-public sealed class SkinEventSystem : AnyEventSystem<MetaEntity, SkinComponent, ISkinListener> { public SkinEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnSkin(e, e.skin.value)) { } }
+public sealed class SkinEventSystem : MetaEventSystem<SkinComponent, ISkinListener> { public SkinEventSystem(Contexts c) : base(c.meta) { } }
 public interface IStageListener { void OnStage(MetaEntity entity, int value); }
-public sealed class StageEventSystem : AnyEventSystem<MetaEntity, StageComponent, IStageListener> { public StageEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnStage(e, e.stage.value)) { } }
+public sealed class StageEventSystem : MetaEventSystem<StageComponent, IStageListener> { public StageEventSystem(Contexts c) : base(c.meta) { } }
 public interface IStageDistanceListener { void OnStageDistance(MetaEntity entity, float value); }
-public sealed class StageDistanceEventSystem : AnyEventSystem<MetaEntity, StageDistanceComponent, IStageDistanceListener> { public StageDistanceEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnStageDistance(e, e.stageDistance.value)) { } }
+public sealed class StageDistanceEventSystem : MetaEventSystem<StageDistanceComponent, IStageDistanceListener> { public StageDistanceEventSystem(Contexts c) : base(c.meta) { } }
 public interface IStageDistanceTargetListener { void OnStageDistanceTarget(MetaEntity entity, float value); }
-public sealed class StageDistanceTargetEventSystem : AnyEventSystem<MetaEntity, StageDistanceTargetComponent, IStageDistanceTargetListener> { public StageDistanceTargetEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnStageDistanceTarget(e, e.stageDistanceTarget.value)) { } }
+public sealed class StageDistanceTargetEventSystem : MetaEventSystem<StageDistanceTargetComponent, IStageDistanceTargetListener> { public StageDistanceTargetEventSystem(Contexts c) : base(c.meta) { } }
 public interface IStageFinishedResultListener { void OnStageFinishedResult(MetaEntity entity, int value); }
-public sealed class StageFinishedResultEventSystem : AnyEventSystem<MetaEntity, StageFinishedResultComponent, IStageFinishedResultListener> { public StageFinishedResultEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnStageFinishedResult(e, e.stageFinishedResult.value)) { } }
+public sealed class StageFinishedResultEventSystem : MetaEventSystem<StageFinishedResultComponent, IStageFinishedResultListener> { public StageFinishedResultEventSystem(Contexts c) : base(c.meta) { } }
 public interface ITutorialRequestedListener { void OnTutorialRequested(MetaEntity entity); }
-public sealed class TutorialRequestedEventSystem : AnyEventSystem<MetaEntity, TutorialRequestedComponent, ITutorialRequestedListener> { public TutorialRequestedEventSystem(Contexts contexts) : base(contexts.meta, (l, e) => l.OnTutorialRequested(e)) { } }
+public sealed class TutorialRequestedEventSystem : MetaEventSystem<TutorialRequestedComponent, ITutorialRequestedListener> { public TutorialRequestedEventSystem(Contexts c) : base(c.meta) { } }
