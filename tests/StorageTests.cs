@@ -8,24 +8,8 @@ using Zalvevex.Common;
 using Zalvevex.GUI;
 using Zenject;
 
-public class StorageTests : EngineTest
+public class StorageTests : GameTest
 {
-    readonly Contexts _contexts = new Contexts();
-    readonly DiContainer _container = new DiContainer();
-
-    public StorageTests()
-    {
-        _container.BindInstance(_contexts);
-        _container.BindInstance<IApplicationEventService>(Add<ApplicationEventService>());
-        _container.Bind<ICloudFileProvider>().To<EditorCloudFileProvider>().AsSingle();
-        _container.Bind<CloudSaveService>().To<EditorCloudSaveService>().AsSingle();
-        StorageInstaller.Install(_container);
-        SaveInstaller.Install(_container);
-        _container.ResolveRoots();
-    }
-
-    IStorageService Storage => _container.Resolve<IStorageService>();
-
     [Theory]
     [InlineData(typeof(EncryptedFileStorage))]
     [InlineData(typeof(PlayerPrefsStorage))]

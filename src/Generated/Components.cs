@@ -10,14 +10,11 @@ public sealed partial class GameEntity
     public ActorComponent actor => Get<ActorComponent>();
     public void AddActor(IActor newValue) => AddComponent(new ActorComponent { value = newValue });
     public bool isCollected { get => Has<CollectedComponent>(); set => Flag<CollectedComponent>(value); }
-    public bool isPauseRequestEnable => Has<PauseRequestEnableComponent>();
-    public bool isPauseRequestDisable => Has<PauseRequestDisableComponent>();
 }
 
 public sealed partial class GameContext
 {
     public ScoreComponent score => GetUnique<ScoreComponent>();
-    public bool hasScore => HasUnique<ScoreComponent>();
     public void ReplaceScore(int newValue) => SetUnique(new ScoreComponent { value = newValue });
     public LastScoreComponent lastScore => GetUnique<LastScoreComponent>();
     public void ReplaceLastScore(int newValue) => SetUnique(new LastScoreComponent { value = newValue });
@@ -30,18 +27,11 @@ public sealed partial class MetaEntity
 {
     public GameStateComponent gameState => Get<GameStateComponent>();
     public bool hasGameState => Has<GameStateComponent>();
-    public bool hasLoginsInARow => Has<LoginsInARowComponent>();
-    public bool hasStage => Has<StageComponent>();
     public bool hasStageDistance => Has<StageDistanceComponent>();
     public NewSkinUnlockedComponent newSkinUnlocked => Get<NewSkinUnlockedComponent>();
     public bool hasNewSkinUnlocked => Has<NewSkinUnlockedComponent>();
     public void AddNewSkinUnlocked(string newValue) => AddComponent(new NewSkinUnlockedComponent { value = newValue });
     public bool isNewHighscore { get => Has<NewHighscoreComponent>(); set => Flag<NewHighscoreComponent>(value); }
-    public bool isRewardedAdStarted => Has<RewardedAdStartedComponent>();
-    public bool isRewardedAdWatched => Has<RewardedAdWatchedComponent>();
-    public bool isRewardedAdLoadFailed => Has<RewardedAdLoadFailedComponent>();
-    public bool isInterstitialAdStarted => Has<InterstitialAdStartedComponent>();
-    public bool isInterstitialAdWatched => Has<InterstitialAdWatchedComponent>();
     public bool flagSaveRequest { get => Has<SaveRequestComponent>(); set => Flag<SaveRequestComponent>(value); }
     public bool flagCloudSaveSyncCompleted { get => Has<CloudSaveSyncCompletedComponent>(); set => Flag<CloudSaveSyncCompletedComponent>(value); }
 }

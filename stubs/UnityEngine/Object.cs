@@ -70,51 +70,20 @@ namespace UnityEngine
             return clone;
         }
 
-        // Copies what Unity serializes: public or [SerializeField] fields of plain types, engine
-        // objects (remapped to their clones inside the copied tree) and lists or arrays of those.
+        // Copies what Unity serializes, the public and [SerializeField] fields; a reference to an
+        // object inside the copied tree points at its clone.
         private static void CopyFields(object source, object target, Dictionary<Object, Object> map)
         {
-            for (var type = source.GetType(); type != null && type != typeof(Object); type = type.BaseType)
+            for (var type = source.GetType(); type != typeof(Object); type = type.BaseType)
             {
                 foreach (var field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsNotSerialized && !field.IsInitOnly
-                        && Serializable(field.FieldType))
+                    if ((field.IsPublic || field.IsDefined(typeof(SerializeField))) && !field.IsInitOnly)
                     {
-                        field.SetValue(target, CopyValue(field.GetValue(source), map));
+                        var value = field.GetValue(source);
+                        field.SetValue(target, value is Object obj && map.TryGetValue(obj, out var clone) ? clone : value);
                     }
                 }
-            }
-        }
-
-        private static bool Serializable(Type type) =>
-            type.IsValueType || type == typeof(string) || typeof(Object).IsAssignableFrom(type)
-            || (type.IsArray && Serializable(type.GetElementType()))
-            || (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>) && Serializable(type.GetGenericArguments()[0]))
-            || (type.IsClass && type.IsSerializable && !typeof(Delegate).IsAssignableFrom(type));
-
-        private static object CopyValue(object value, Dictionary<Object, Object> map)
-        {
-            switch (value)
-            {
-                case Object obj:
-                    return map.TryGetValue(obj, out var mapped) ? mapped : obj;
-                case Array array:
-                    var arrayCopy = Array.CreateInstance(array.GetType().GetElementType(), array.Length);
-                    for (var i = 0; i < array.Length; i++) arrayCopy.SetValue(CopyValue(array.GetValue(i), map), i);
-                    return arrayCopy;
-                case IList list when value.GetType().IsGenericType:
-                    var listCopy = (IList)Activator.CreateInstance(value.GetType());
-                    foreach (var item in list) listCopy.Add(CopyValue(item, map));
-                    return listCopy;
-                case null:
-                case string:
-                    return value;
-                default:
-                    if (value.GetType().IsValueType) return value;
-                    var copy = Activator.CreateInstance(value.GetType(), true);
-                    CopyFields(value, copy, map);
-                    return copy;
             }
         }
 
