@@ -4,32 +4,34 @@ using Zalvevex;
 using Zalvevex.Common;
 using Zenject;
 
-// Runs features as the game does: injected, initialized, then executed and cleaned up each frame.
+// Builds the scene as the host does (scene context with GameInstaller, the modal root), and runs
+// features as the game does: injected, initialized, then executed and cleaned up each frame.
 public abstract class GameTest : EngineTest
 {
-    protected readonly Contexts _contexts = new Contexts();
-    protected readonly DiContainer _container = new DiContainer();
-    private Systems _systems;
+    protected readonly Contexts _contexts = Contexts.sharedInstance = new Contexts();
+    protected readonly DiContainer _container;
+    private Systems _systems = new Feature();
 
     protected GameTest()
     {
-        _container.BindInstance(_contexts);
-        _container.BindInstance<IApplicationEventService>(Add<ApplicationEventService>());
-        _container.Bind<ICloudFileProvider>().To<EditorCloudFileProvider>().AsSingle();
-        _container.Bind<CloudSaveService>().To<EditorCloudSaveService>().AsSingle();
-        StorageInstaller.Install(_container);
-        SaveInstaller.Install(_container);
-        GameStateInstaller.Install(_container);
-        ScoreInstaller.Install(_container);
-        LoginInstaller.Install(_container);
-        _container.ResolveRoots();
+        var scene = new GameObject("Scene");
+        scene.SetActive(false);
+        var context = Add<SceneContext>("SceneContext", scene.transform);
+        var installer = Add<GameInstaller>("GameInstaller", scene.transform);
+        installer.applicationEventService = Add<ApplicationEventService>("ApplicationEventService", scene.transform);
+        context.Installers.Add(installer);
+        Add<ModalWindowRoot>("ModalWindowRoot", scene.transform);
+        if (WithController) Add<GameController>("GameController", scene.transform);
+        scene.SetActive(true);
+        _container = context.Container;
     }
+
+    protected virtual bool WithController => false;
 
     protected IStorageService Storage => _container.Resolve<IStorageService>();
 
     protected void Start(params Systems[] features)
     {
-        _systems = new Feature();
         foreach (var feature in features)
         {
             _container.Inject(feature);

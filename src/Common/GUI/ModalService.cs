@@ -52,8 +52,8 @@ namespace Zalvevex.Common.GUI
 
 		public void CloseAllModals()
 		{
-			_modalWindow.Close();
 			_modalWindowParams.Clear();
+			_modalWindow.Close();
 		}
 		
 		public void CloseLastModal()

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+namespace Zalvevex.Common.GUI
+{
+    public class Window : MonoBehaviour
+    {
+        public void Open()
+        {
+            gameObject.SetActive(true);
+        }
+
+        public void Close()
+        {
+            gameObject.SetActive(false);
+        }
+    }
+}
