@@ -10,19 +10,21 @@ public abstract class GameTest : EngineTest
 {
     protected readonly Contexts _contexts = Contexts.sharedInstance = new Contexts();
     protected readonly DiContainer _container;
+    protected readonly GameObject _scene;
     private Systems _systems = new Feature();
 
     protected GameTest()
     {
-        var scene = new GameObject("Scene");
-        scene.SetActive(false);
-        var context = Add<SceneContext>("SceneContext", scene.transform);
-        var installer = Add<GameInstaller>("GameInstaller", scene.transform);
-        installer.applicationEventService = Add<ApplicationEventService>("ApplicationEventService", scene.transform);
+        _scene = new GameObject("Scene");
+        var scene = _scene.transform;
+        _scene.SetActive(false);
+        var context = Add<SceneContext>("SceneContext", scene);
+        var installer = Add<GameInstaller>("GameInstaller", scene);
+        installer.applicationEventService = Add<ApplicationEventService>("ApplicationEventService", scene);
         context.Installers.Add(installer);
-        Add<ModalWindowRoot>("ModalWindowRoot", scene.transform);
-        if (WithController) Add<GameController>("GameController", scene.transform);
-        scene.SetActive(true);
+        Add<ModalWindowRoot>("ModalWindowRoot", scene);
+        if (WithController) Add<GameController>("GameController", scene);
+        _scene.SetActive(true);
         _container = context.Container;
     }
 
@@ -49,6 +51,15 @@ public abstract class GameTest : EngineTest
             _systems.Execute();
             _systems.Cleanup();
         }
+    }
+
+    protected static string Log(System.Action action)
+    {
+        var console = System.Console.Out;
+        var log = new System.IO.StringWriter();
+        System.Console.SetOut(log);
+        try { action(); } finally { System.Console.SetOut(console); }
+        return log.ToString();
     }
 
     protected void SetState(GameState state) => _container.Resolve<GameStateService>().SetState(state);

@@ -8,7 +8,7 @@ using Entitas;
 using UnityEngine;
 using Zalvevex;
 
-public sealed class ListenerComponent<TListener> : IComponent
+public class ListenerComponent<TListener> : IComponent
 {
     public List<TListener> value = new List<TListener>();
 }
@@ -83,89 +83,89 @@ public sealed partial class MetaEntity
 
 
 public interface IBoardElementsListListener { void OnBoardElementsList(GameEntity entity, List<GameEntity> value); }
-public sealed class BoardElementsListEventSystem : GameEventSystem<BoardElementsListComponent, IBoardElementsListListener> { public BoardElementsListEventSystem(Contexts c) : base(c.game) { } }
+public class BoardElementsListEventSystem : GameEventSystem<BoardElementsListComponent, IBoardElementsListListener> { public BoardElementsListEventSystem(Contexts c) : base(c.game) { } }
 public interface ICollectedListener { void OnCollected(GameEntity entity); }
-public sealed class CollectedEventSystem : GameEventSystem<CollectedComponent, ICollectedListener> { public CollectedEventSystem(Contexts c) : base(c.game) { } }
+public class CollectedEventSystem : GameEventSystem<CollectedComponent, ICollectedListener> { public CollectedEventSystem(Contexts c) : base(c.game) { } }
 public interface IDamageListener { void OnDamage(GameEntity entity, int value); }
-public sealed class DamageEventSystem : GameEventSystem<DamageComponent, IDamageListener> { public DamageEventSystem(Contexts c) : base(c.game) { } }
+public class DamageEventSystem : GameEventSystem<DamageComponent, IDamageListener> { public DamageEventSystem(Contexts c) : base(c.game) { } }
 public interface ILastScoreListener { void OnLastScore(GameEntity entity, int value); }
-public sealed class LastScoreEventSystem : GameEventSystem<LastScoreComponent, ILastScoreListener> { public LastScoreEventSystem(Contexts c) : base(c.game) { } }
+public class LastScoreEventSystem : GameEventSystem<LastScoreComponent, ILastScoreListener> { public LastScoreEventSystem(Contexts c) : base(c.game) { } }
 public interface IPausedListener { void OnPaused(GameEntity entity); }
-public sealed class PausedEventSystem : GameEventSystem<PausedComponent, IPausedListener> { public PausedEventSystem(Contexts c) : base(c.game) { } }
+public class PausedEventSystem : GameEventSystem<PausedComponent, IPausedListener> { public PausedEventSystem(Contexts c) : base(c.game) { } }
 public interface IPausedRemovedListener { void OnPausedRemoved(GameEntity entity); }
-public sealed class PausedRemovedEventSystem : GameRemovedEventSystem<PausedComponent, IPausedRemovedListener> { public PausedRemovedEventSystem(Contexts c) : base(c.game) { } }
+public class PausedRemovedEventSystem : GameRemovedEventSystem<PausedComponent, IPausedRemovedListener> { public PausedRemovedEventSystem(Contexts c) : base(c.game) { } }
 public interface IPauseRequestDisableListener { void OnPauseRequestDisable(GameEntity entity); }
-public sealed class PauseRequestDisableEventSystem : GameEventSystem<PauseRequestDisableComponent, IPauseRequestDisableListener> { public PauseRequestDisableEventSystem(Contexts c) : base(c.game) { } }
+public class PauseRequestDisableEventSystem : GameEventSystem<PauseRequestDisableComponent, IPauseRequestDisableListener> { public PauseRequestDisableEventSystem(Contexts c) : base(c.game) { } }
 public interface IPauseRequestEnableListener { void OnPauseRequestEnable(GameEntity entity); }
-public sealed class PauseRequestEnableEventSystem : GameEventSystem<PauseRequestEnableComponent, IPauseRequestEnableListener> { public PauseRequestEnableEventSystem(Contexts c) : base(c.game) { } }
+public class PauseRequestEnableEventSystem : GameEventSystem<PauseRequestEnableComponent, IPauseRequestEnableListener> { public PauseRequestEnableEventSystem(Contexts c) : base(c.game) { } }
 public interface IRadiusListener { void OnRadius(GameEntity entity, float value); }
-public sealed class RadiusEventSystem : GameEventSystem<RadiusComponent, IRadiusListener> { public RadiusEventSystem(Contexts c) : base(c.game) { } }
+public class RadiusEventSystem : GameEventSystem<RadiusComponent, IRadiusListener> { public RadiusEventSystem(Contexts c) : base(c.game) { } }
 public interface IReviveListener { void OnRevive(GameEntity entity); }
-public sealed class ReviveEventSystem : GameEventSystem<ReviveComponent, IReviveListener> { public ReviveEventSystem(Contexts c) : base(c.game) { } }
+public class ReviveEventSystem : GameEventSystem<ReviveComponent, IReviveListener> { public ReviveEventSystem(Contexts c) : base(c.game) { } }
 public interface IReviveOfferListener { void OnReviveOffer(GameEntity entity); }
-public sealed class ReviveOfferEventSystem : GameEventSystem<ReviveOfferComponent, IReviveOfferListener> { public ReviveOfferEventSystem(Contexts c) : base(c.game) { } }
+public class ReviveOfferEventSystem : GameEventSystem<ReviveOfferComponent, IReviveOfferListener> { public ReviveOfferEventSystem(Contexts c) : base(c.game) { } }
 public interface IReviveOfferRemovedListener { void OnReviveOfferRemoved(GameEntity entity); }
-public sealed class ReviveOfferRemovedEventSystem : GameRemovedEventSystem<ReviveOfferComponent, IReviveOfferRemovedListener> { public ReviveOfferRemovedEventSystem(Contexts c) : base(c.game) { } }
+public class ReviveOfferRemovedEventSystem : GameRemovedEventSystem<ReviveOfferComponent, IReviveOfferRemovedListener> { public ReviveOfferRemovedEventSystem(Contexts c) : base(c.game) { } }
 public interface IReviveRequestListener { void OnReviveRequest(GameEntity entity); }
-public sealed class ReviveRequestEventSystem : GameEventSystem<ReviveRequestComponent, IReviveRequestListener> { public ReviveRequestEventSystem(Contexts c) : base(c.game) { } }
+public class ReviveRequestEventSystem : GameEventSystem<ReviveRequestComponent, IReviveRequestListener> { public ReviveRequestEventSystem(Contexts c) : base(c.game) { } }
 public interface IReviveTimerListener { void OnReviveTimer(GameEntity entity, float value); }
-public sealed class ReviveTimerEventSystem : GameEventSystem<ReviveTimerComponent, IReviveTimerListener> { public ReviveTimerEventSystem(Contexts c) : base(c.game) { } }
+public class ReviveTimerEventSystem : GameEventSystem<ReviveTimerComponent, IReviveTimerListener> { public ReviveTimerEventSystem(Contexts c) : base(c.game) { } }
 public interface IScoreListener { void OnScore(GameEntity entity, int value); }
-public sealed class ScoreEventSystem : GameEventSystem<ScoreComponent, IScoreListener> { public ScoreEventSystem(Contexts c) : base(c.game) { } }
+public class ScoreEventSystem : GameEventSystem<ScoreComponent, IScoreListener> { public ScoreEventSystem(Contexts c) : base(c.game) { } }
 public interface IThreatCollisionListener { void OnThreatCollision(GameEntity entity); }
-public sealed class ThreatCollisionEventSystem : GameEventSystem<ThreatCollisionComponent, IThreatCollisionListener> { public ThreatCollisionEventSystem(Contexts c) : base(c.game) { } }
+public class ThreatCollisionEventSystem : GameEventSystem<ThreatCollisionComponent, IThreatCollisionListener> { public ThreatCollisionEventSystem(Contexts c) : base(c.game) { } }
 
 public interface IAchievementCompletedListener { void OnAchievementCompleted(MetaEntity entity); }
-public sealed class AchievementCompletedEventSystem : MetaEventSystem<AchievementCompletedComponent, IAchievementCompletedListener> { public AchievementCompletedEventSystem(Contexts c) : base(c.meta) { } }
+public class AchievementCompletedEventSystem : MetaEventSystem<AchievementCompletedComponent, IAchievementCompletedListener> { public AchievementCompletedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IAchievementCompletedInCurrentSessionListener { void OnAchievementCompletedInCurrentSession(MetaEntity entity); }
-public sealed class AchievementCompletedInCurrentSessionEventSystem : MetaEventSystem<AchievementCompletedInCurrentSessionComponent, IAchievementCompletedInCurrentSessionListener> { public AchievementCompletedInCurrentSessionEventSystem(Contexts c) : base(c.meta) { } }
+public class AchievementCompletedInCurrentSessionEventSystem : MetaEventSystem<AchievementCompletedInCurrentSessionComponent, IAchievementCompletedInCurrentSessionListener> { public AchievementCompletedInCurrentSessionEventSystem(Contexts c) : base(c.meta) { } }
 public interface IAdsWatchedListener { void OnAdsWatched(MetaEntity entity, int value); }
-public sealed class AdsWatchedEventSystem : MetaEventSystem<AdsWatchedComponent, IAdsWatchedListener> { public AdsWatchedEventSystem(Contexts c) : base(c.meta) { } }
+public class AdsWatchedEventSystem : MetaEventSystem<AdsWatchedComponent, IAdsWatchedListener> { public AdsWatchedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IColorSchemeChangedListener { void OnColorSchemeChanged(MetaEntity entity); }
-public sealed class ColorSchemeChangedEventSystem : MetaEventSystem<ColorSchemeChangedComponent, IColorSchemeChangedListener> { public ColorSchemeChangedEventSystem(Contexts c) : base(c.meta) { } }
+public class ColorSchemeChangedEventSystem : MetaEventSystem<ColorSchemeChangedComponent, IColorSchemeChangedListener> { public ColorSchemeChangedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IGameStateListener { void OnGameState(MetaEntity entity, GameState current, GameState previous); }
-public sealed class GameStateEventSystem : MetaEventSystem<GameStateComponent, IGameStateListener> { public GameStateEventSystem(Contexts c) : base(c.meta) { } }
+public class GameStateEventSystem : MetaEventSystem<GameStateComponent, IGameStateListener> { public GameStateEventSystem(Contexts c) : base(c.meta) { } }
 public interface IHighscoreListener { void OnHighscore(MetaEntity entity, int value); }
-public sealed class HighscoreEventSystem : MetaEventSystem<HighscoreComponent, IHighscoreListener> { public HighscoreEventSystem(Contexts c) : base(c.meta) { } }
+public class HighscoreEventSystem : MetaEventSystem<HighscoreComponent, IHighscoreListener> { public HighscoreEventSystem(Contexts c) : base(c.meta) { } }
 public interface IInAppPurchaseCompletedListener { void OnInAppPurchaseCompleted(MetaEntity entity); }
-public sealed class InAppPurchaseCompletedEventSystem : MetaEventSystem<InAppPurchaseCompletedComponent, IInAppPurchaseCompletedListener> { public InAppPurchaseCompletedEventSystem(Contexts c) : base(c.meta) { } }
+public class InAppPurchaseCompletedEventSystem : MetaEventSystem<InAppPurchaseCompletedComponent, IInAppPurchaseCompletedListener> { public InAppPurchaseCompletedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IInAppPurchaseStartedListener { void OnInAppPurchaseStarted(MetaEntity entity); }
-public sealed class InAppPurchaseStartedEventSystem : MetaEventSystem<InAppPurchaseStartedComponent, IInAppPurchaseStartedListener> { public InAppPurchaseStartedEventSystem(Contexts c) : base(c.meta) { } }
+public class InAppPurchaseStartedEventSystem : MetaEventSystem<InAppPurchaseStartedComponent, IInAppPurchaseStartedListener> { public InAppPurchaseStartedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IInterstitialAdStartedListener { void OnInterstitialAdStarted(MetaEntity entity); }
-public sealed class InterstitialAdStartedEventSystem : MetaEventSystem<InterstitialAdStartedComponent, IInterstitialAdStartedListener> { public InterstitialAdStartedEventSystem(Contexts c) : base(c.meta) { } }
+public class InterstitialAdStartedEventSystem : MetaEventSystem<InterstitialAdStartedComponent, IInterstitialAdStartedListener> { public InterstitialAdStartedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IInterstitialAdWatchedListener { void OnInterstitialAdWatched(MetaEntity entity); }
-public sealed class InterstitialAdWatchedEventSystem : MetaEventSystem<InterstitialAdWatchedComponent, IInterstitialAdWatchedListener> { public InterstitialAdWatchedEventSystem(Contexts c) : base(c.meta) { } }
+public class InterstitialAdWatchedEventSystem : MetaEventSystem<InterstitialAdWatchedComponent, IInterstitialAdWatchedListener> { public InterstitialAdWatchedEventSystem(Contexts c) : base(c.meta) { } }
 public interface ILoginsInARowListener { void OnLoginsInARow(MetaEntity entity, int value); }
-public sealed class LoginsInARowEventSystem : MetaEventSystem<LoginsInARowComponent, ILoginsInARowListener> { public LoginsInARowEventSystem(Contexts c) : base(c.meta) { } }
+public class LoginsInARowEventSystem : MetaEventSystem<LoginsInARowComponent, ILoginsInARowListener> { public LoginsInARowEventSystem(Contexts c) : base(c.meta) { } }
 public interface INewHighscoreListener { void OnNewHighscore(MetaEntity entity); }
-public sealed class NewHighscoreEventSystem : MetaEventSystem<NewHighscoreComponent, INewHighscoreListener> { public NewHighscoreEventSystem(Contexts c) : base(c.meta) { } }
+public class NewHighscoreEventSystem : MetaEventSystem<NewHighscoreComponent, INewHighscoreListener> { public NewHighscoreEventSystem(Contexts c) : base(c.meta) { } }
 public interface INewSkinUnlockedListener { void OnNewSkinUnlocked(MetaEntity entity, string value); }
-public sealed class NewSkinUnlockedEventSystem : MetaEventSystem<NewSkinUnlockedComponent, INewSkinUnlockedListener> { public NewSkinUnlockedEventSystem(Contexts c) : base(c.meta) { } }
+public class NewSkinUnlockedEventSystem : MetaEventSystem<NewSkinUnlockedComponent, INewSkinUnlockedListener> { public NewSkinUnlockedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IPayingUserListener { void OnPayingUser(MetaEntity entity); }
-public sealed class PayingUserEventSystem : MetaEventSystem<PayingUserComponent, IPayingUserListener> { public PayingUserEventSystem(Contexts c) : base(c.meta) { } }
+public class PayingUserEventSystem : MetaEventSystem<PayingUserComponent, IPayingUserListener> { public PayingUserEventSystem(Contexts c) : base(c.meta) { } }
 public interface IPromptRateUsListener { void OnPromptRateUs(MetaEntity entity); }
-public sealed class PromptRateUsEventSystem : MetaEventSystem<PromptRateUsComponent, IPromptRateUsListener> { public PromptRateUsEventSystem(Contexts c) : base(c.meta) { } }
+public class PromptRateUsEventSystem : MetaEventSystem<PromptRateUsComponent, IPromptRateUsListener> { public PromptRateUsEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRateUsDeclinedListener { void OnRateUsDeclined(MetaEntity entity); }
-public sealed class RateUsDeclinedEventSystem : MetaEventSystem<RateUsDeclinedComponent, IRateUsDeclinedListener> { public RateUsDeclinedEventSystem(Contexts c) : base(c.meta) { } }
+public class RateUsDeclinedEventSystem : MetaEventSystem<RateUsDeclinedComponent, IRateUsDeclinedListener> { public RateUsDeclinedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRateUsFinishedListener { void OnRateUsFinished(MetaEntity entity); }
-public sealed class RateUsFinishedEventSystem : MetaEventSystem<RateUsFinishedComponent, IRateUsFinishedListener> { public RateUsFinishedEventSystem(Contexts c) : base(c.meta) { } }
+public class RateUsFinishedEventSystem : MetaEventSystem<RateUsFinishedComponent, IRateUsFinishedListener> { public RateUsFinishedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRateUsPostponedListener { void OnRateUsPostponed(MetaEntity entity); }
-public sealed class RateUsPostponedEventSystem : MetaEventSystem<RateUsPostponedComponent, IRateUsPostponedListener> { public RateUsPostponedEventSystem(Contexts c) : base(c.meta) { } }
+public class RateUsPostponedEventSystem : MetaEventSystem<RateUsPostponedComponent, IRateUsPostponedListener> { public RateUsPostponedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRewardedAdLoadFailedListener { void OnRewardedAdLoadFailed(MetaEntity entity); }
-public sealed class RewardedAdLoadFailedEventSystem : MetaEventSystem<RewardedAdLoadFailedComponent, IRewardedAdLoadFailedListener> { public RewardedAdLoadFailedEventSystem(Contexts c) : base(c.meta) { } }
+public class RewardedAdLoadFailedEventSystem : MetaEventSystem<RewardedAdLoadFailedComponent, IRewardedAdLoadFailedListener> { public RewardedAdLoadFailedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRewardedAdStartedListener { void OnRewardedAdStarted(MetaEntity entity); }
-public sealed class RewardedAdStartedEventSystem : MetaEventSystem<RewardedAdStartedComponent, IRewardedAdStartedListener> { public RewardedAdStartedEventSystem(Contexts c) : base(c.meta) { } }
+public class RewardedAdStartedEventSystem : MetaEventSystem<RewardedAdStartedComponent, IRewardedAdStartedListener> { public RewardedAdStartedEventSystem(Contexts c) : base(c.meta) { } }
 public interface IRewardedAdWatchedListener { void OnRewardedAdWatched(MetaEntity entity); }
-public sealed class RewardedAdWatchedEventSystem : MetaEventSystem<RewardedAdWatchedComponent, IRewardedAdWatchedListener> { public RewardedAdWatchedEventSystem(Contexts c) : base(c.meta) { } }
+public class RewardedAdWatchedEventSystem : MetaEventSystem<RewardedAdWatchedComponent, IRewardedAdWatchedListener> { public RewardedAdWatchedEventSystem(Contexts c) : base(c.meta) { } }
 public interface ISkinListener { void OnSkin(MetaEntity entity, string value); }
-public sealed class SkinEventSystem : MetaEventSystem<SkinComponent, ISkinListener> { public SkinEventSystem(Contexts c) : base(c.meta) { } }
+public class SkinEventSystem : MetaEventSystem<SkinComponent, ISkinListener> { public SkinEventSystem(Contexts c) : base(c.meta) { } }
 public interface IStageListener { void OnStage(MetaEntity entity, int value); }
-public sealed class StageEventSystem : MetaEventSystem<StageComponent, IStageListener> { public StageEventSystem(Contexts c) : base(c.meta) { } }
+public class StageEventSystem : MetaEventSystem<StageComponent, IStageListener> { public StageEventSystem(Contexts c) : base(c.meta) { } }
 public interface IStageDistanceListener { void OnStageDistance(MetaEntity entity, float value); }
-public sealed class StageDistanceEventSystem : MetaEventSystem<StageDistanceComponent, IStageDistanceListener> { public StageDistanceEventSystem(Contexts c) : base(c.meta) { } }
+public class StageDistanceEventSystem : MetaEventSystem<StageDistanceComponent, IStageDistanceListener> { public StageDistanceEventSystem(Contexts c) : base(c.meta) { } }
 public interface IStageDistanceTargetListener { void OnStageDistanceTarget(MetaEntity entity, float value); }
-public sealed class StageDistanceTargetEventSystem : MetaEventSystem<StageDistanceTargetComponent, IStageDistanceTargetListener> { public StageDistanceTargetEventSystem(Contexts c) : base(c.meta) { } }
+public class StageDistanceTargetEventSystem : MetaEventSystem<StageDistanceTargetComponent, IStageDistanceTargetListener> { public StageDistanceTargetEventSystem(Contexts c) : base(c.meta) { } }
 public interface IStageFinishedResultListener { void OnStageFinishedResult(MetaEntity entity, int value); }
-public sealed class StageFinishedResultEventSystem : MetaEventSystem<StageFinishedResultComponent, IStageFinishedResultListener> { public StageFinishedResultEventSystem(Contexts c) : base(c.meta) { } }
+public class StageFinishedResultEventSystem : MetaEventSystem<StageFinishedResultComponent, IStageFinishedResultListener> { public StageFinishedResultEventSystem(Contexts c) : base(c.meta) { } }
 public interface ITutorialRequestedListener { void OnTutorialRequested(MetaEntity entity); }
-public sealed class TutorialRequestedEventSystem : MetaEventSystem<TutorialRequestedComponent, ITutorialRequestedListener> { public TutorialRequestedEventSystem(Contexts c) : base(c.meta) { } }
+public class TutorialRequestedEventSystem : MetaEventSystem<TutorialRequestedComponent, ITutorialRequestedListener> { public TutorialRequestedEventSystem(Contexts c) : base(c.meta) { } }

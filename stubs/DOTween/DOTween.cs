@@ -23,10 +23,7 @@ namespace DG.Tweening
 
         internal static void Update(float deltaTime)
         {
-            foreach (var tween in _playing.ToArray())
-            {
-                if (tween.Advance(deltaTime) && tween.autoKill) _playing.Remove(tween);
-            }
+            foreach (var tween in _playing.ToArray()) { if (tween.Advance(deltaTime) && tween.autoKill) _playing.Remove(tween); }
         }
 
         internal static void Clear() => _playing.Clear();
@@ -116,10 +113,7 @@ namespace DG.Tweening
 
         internal override void Goto(float time)
         {
-            foreach (var (at, tween) in _tweens)
-            {
-                if (time >= at) tween.Goto(time - at);
-            }
+            foreach (var (at, tween) in _tweens) { if (time >= at) tween.Goto(time - at); }
         }
     }
 

@@ -7,28 +7,15 @@ using System.Linq;
 
 namespace Entitas
 {
-    public interface IComponent
-    {
-    }
+    public interface IComponent { }
 
-    public interface ISystem
-    {
-    }
+    public interface ISystem { }
 
-    public interface IInitializeSystem : ISystem
-    {
-        void Initialize();
-    }
+    public interface IInitializeSystem : ISystem { void Initialize(); }
 
-    public interface IExecuteSystem : ISystem
-    {
-        void Execute();
-    }
+    public interface IExecuteSystem : ISystem { void Execute(); }
 
-    public interface ICleanupSystem : ISystem
-    {
-        void Cleanup();
-    }
+    public interface ICleanupSystem : ISystem { void Cleanup(); }
 
     public class Entity
     {
@@ -81,10 +68,7 @@ namespace Entitas
         }
     }
 
-    public interface IContext<TEntity> where TEntity : Entity
-    {
-        IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher);
-    }
+    public interface IContext<TEntity> where TEntity : Entity { IGroup<TEntity> GetGroup(IMatcher<TEntity> matcher); }
 
     public class Context<TEntity> : IContext<TEntity> where TEntity : Entity, new()
     {
@@ -112,10 +96,7 @@ namespace Entitas
             return group;
         }
 
-        private void Changed(Entity entity, Type type, bool replaced)
-        {
-            foreach (var group in _groups.Values.ToList()) group.Handle((TEntity)entity, type, replaced);
-        }
+        private void Changed(Entity entity, Type type, bool replaced) { foreach (var group in _groups.Values.ToList()) group.Handle((TEntity)entity, type, replaced); }
 
         public void AddEntityIndex(IEntityIndex entityIndex) => _entityIndices[entityIndex.name] = entityIndex;
 
@@ -160,10 +141,7 @@ namespace Entitas
         private readonly IMatcher<TEntity> _matcher;
         private readonly List<TEntity> _entities = new List<TEntity>();
 
-        public Group(IMatcher<TEntity> matcher)
-        {
-            _matcher = matcher;
-        }
+        public Group(IMatcher<TEntity> matcher) { _matcher = matcher; }
 
         public event Action<TEntity> OnEntityAdded;
         public event Action<TEntity> OnEntityRemoved;
@@ -204,37 +182,28 @@ namespace Entitas
 
     public class Matcher<TEntity> : IMatcher<TEntity> where TEntity : Entity
     {
-        private Type[] _all = new Type[0], _any = new Type[0], _none = new Type[0];
+        private Type[] _all = new Type[0], _any = new Type[0];
 
-        public Type[] Types => _all.Concat(_any).Concat(_none).ToArray();
+        public Type[] Types => _all.Concat(_any).ToArray();
 
         public static Matcher<TEntity> AllOf(params Type[] types) => new Matcher<TEntity> { _all = types };
-
-        public static Matcher<TEntity> AllOf(params IMatcher<TEntity>[] matchers) => AllOf(matchers.SelectMany(m => m.Types).ToArray());
 
         public static Matcher<TEntity> AnyOf(params IMatcher<TEntity>[] matchers) =>
             new Matcher<TEntity> { _any = matchers.SelectMany(m => m.Types).ToArray() };
 
-        public Matcher<TEntity> NoneOf(params IMatcher<TEntity>[] matchers)
-        {
-            _none = matchers.SelectMany(m => m.Types).ToArray();
-            return this;
-        }
-
         public bool Matches(TEntity entity) =>
-            _all.All(entity.HasComponent) && (_any.Length == 0 || _any.Any(entity.HasComponent)) && !_none.Any(entity.HasComponent);
+            _all.All(entity.HasComponent) && (_any.Length == 0 || _any.Any(entity.HasComponent));
 
         public bool Involves(Type type) => Types.Contains(type);
 
         public override string ToString() =>
-            string.Join(",", _all.Select(t => t.FullName)) + "|" + string.Join(",", _any.Select(t => t.FullName)) + "|" + string.Join(",", _none.Select(t => t.FullName));
+            string.Join(",", _all.Select(t => t.FullName)) + "|" + string.Join(",", _any.Select(t => t.FullName));
     }
 
     public enum GroupEvent
     {
         Added,
-        Removed,
-        AddedOrRemoved
+        Removed
     }
 
     public struct TriggerOnEvent<TEntity> where TEntity : Entity
@@ -265,10 +234,7 @@ namespace Entitas
             }
         }
 
-        private void Collect(TEntity entity)
-        {
-            if (!_collected.Contains(entity)) _collected.Add(entity);
-        }
+        private void Collect(TEntity entity) { if (!_collected.Contains(entity)) _collected.Add(entity); }
 
         public int count => _collected.Count;
 
@@ -303,10 +269,7 @@ namespace Entitas
         private readonly ICollector<TEntity> _collector;
         private readonly List<TEntity> _buffer = new List<TEntity>();
 
-        protected ReactiveSystem(IContext<TEntity> context)
-        {
-            _collector = GetTrigger(context);
-        }
+        protected ReactiveSystem(IContext<TEntity> context) { _collector = GetTrigger(context); }
 
         protected abstract ICollector<TEntity> GetTrigger(IContext<TEntity> context);
 
@@ -320,14 +283,8 @@ namespace Entitas
             _buffer.AddRange(_collector.collectedEntities.Where(Filter));
             _collector.ClearCollectedEntities();
             if (_buffer.Count == 0) return;
-            try
-            {
-                Execute(_buffer);
-            }
-            finally
-            {
-                _buffer.Clear();
-            }
+            try { Execute(_buffer); }
+            finally { _buffer.Clear(); }
         }
     }
 
@@ -341,31 +298,18 @@ namespace Entitas
             return this;
         }
 
-        public virtual void Initialize()
-        {
-            foreach (var system in _systems.OfType<IInitializeSystem>()) system.Initialize();
-        }
+        public virtual void Initialize() { foreach (var system in _systems.OfType<IInitializeSystem>()) system.Initialize(); }
 
-        public virtual void Execute()
-        {
-            foreach (var system in _systems.OfType<IExecuteSystem>()) system.Execute();
-        }
+        public virtual void Execute() { foreach (var system in _systems.OfType<IExecuteSystem>()) system.Execute(); }
 
-        public virtual void Cleanup()
-        {
-            foreach (var system in _systems.OfType<ICleanupSystem>()) system.Cleanup();
-        }
+        public virtual void Cleanup() { foreach (var system in _systems.OfType<ICleanupSystem>()) system.Cleanup(); }
     }
 
     public class Feature : Systems
     {
-        public Feature()
-        {
-        }
+        public Feature() { }
 
-        public Feature(string name)
-        {
-        }
+        public Feature(string name) { }
     }
 
     public interface IEntityIndex
@@ -383,10 +327,7 @@ namespace Entitas
             this.name = name;
             foreach (var entity in group.GetEntities()) Add(entity, getKey(entity));
             group.OnEntityAdded += entity => Add(entity, getKey(entity));
-            group.OnEntityRemoved += entity =>
-            {
-                if (_keys.Remove(entity, out var key)) _index.Remove(key);
-            };
+            group.OnEntityRemoved += entity => { if (_keys.Remove(entity, out var key)) _index.Remove(key); };
         }
 
         public string name { get; }
@@ -416,43 +357,29 @@ namespace Entitas.CodeGeneration.Attributes
     {
         public readonly string contextName;
 
-        public ContextAttribute(string contextName)
-        {
-            this.contextName = contextName;
-        }
+        public ContextAttribute(string contextName) { this.contextName = contextName; }
     }
 
-    public sealed class UniqueAttribute : Attribute
-    {
-    }
+    public sealed class UniqueAttribute : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class EventAttribute : Attribute
     {
-        public EventAttribute(EventTarget eventTarget, EventType eventType = EventType.Added, int priority = 0)
-        {
-        }
+        public EventAttribute(EventTarget eventTarget, EventType eventType = EventType.Added, int priority = 0) { }
     }
 
     public sealed class CleanupAttribute : Attribute
     {
         public readonly CleanupMode cleanupMode;
 
-        public CleanupAttribute(CleanupMode cleanupMode)
-        {
-            this.cleanupMode = cleanupMode;
-        }
+        public CleanupAttribute(CleanupMode cleanupMode) { this.cleanupMode = cleanupMode; }
     }
 
     public sealed class FlagPrefixAttribute : Attribute
     {
-        public FlagPrefixAttribute(string prefix)
-        {
-        }
+        public FlagPrefixAttribute(string prefix) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
-    public sealed class PrimaryEntityIndexAttribute : Attribute
-    {
-    }
+    public sealed class PrimaryEntityIndexAttribute : Attribute { }
 }

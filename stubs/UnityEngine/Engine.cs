@@ -34,10 +34,7 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        public static void SendApplicationPause(bool paused)
-        {
-            foreach (var behaviour in Behaviours()) Send(behaviour, "OnApplicationPause", paused);
-        }
+        public static void SendApplicationPause(bool paused) { foreach (var behaviour in Behaviours()) Send(behaviour, "OnApplicationPause", paused); }
 
         public static void SendApplicationQuit()
         {
@@ -76,10 +73,7 @@ namespace UnityEngine
 
         public static object Invoke(MethodBase method, object target, object[] args)
         {
-            try
-            {
-                return method is ConstructorInfo constructor ? constructor.Invoke(args) : method?.Invoke(target, args);
-            }
+            try { return method is ConstructorInfo constructor ? constructor.Invoke(args) : method?.Invoke(target, args); }
             catch (TargetInvocationException e)
             {
                 ExceptionDispatchInfo.Capture(e.InnerException).Throw();
@@ -88,10 +82,7 @@ namespace UnityEngine
         }
     }
 
-    public static class Time
-    {
-        public static float deltaTime;
-    }
+    public static class Time { public static float deltaTime; }
 
     public enum KeyCode
     {
@@ -149,8 +140,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Console.WriteLine(message);
-
-        public static void LogWarning(object message) => Console.WriteLine(message);
 
         public static void LogError(object message) => Console.Error.WriteLine(message);
     }

@@ -56,8 +56,6 @@ namespace UnityEngine
         }
 
         public Vector2 position => new Vector2(x, y);
-
-        public Vector2 size => new Vector2(width, height);
     }
 
     public struct Color
@@ -79,11 +77,8 @@ namespace UnityEngine
 
         public static int Min(int a, int b) => Math.Min(a, b);
         public static int Max(int a, int b) => Math.Max(a, b);
-        public static float Min(float a, float b) => Math.Min(a, b);
-        public static float Max(float a, float b) => Math.Max(a, b);
         public static int Clamp(int value, int min, int max) => Math.Max(min, Math.Min(max, value));
-        public static float Clamp(float value, float min, float max) => Math.Max(min, Math.Min(max, value));
-        public static float Clamp01(float value) => Clamp(value, 0f, 1f);
+        public static float Clamp01(float value) => Math.Max(0f, Math.Min(1f, value));
     }
 
     public static class Random

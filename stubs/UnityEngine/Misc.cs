@@ -77,7 +77,7 @@ namespace UnityEngine
 
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
-    public enum RuntimePlatform { OSXEditor = 0, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxEditor = 16 }
+    public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
 
     public static class AudioSettings
     {
@@ -127,9 +127,7 @@ namespace UnityEngine
         }
     }
 
-    public struct AnimatorStateInfo
-    {
-    }
+    public struct AnimatorStateInfo { }
 
     public class Animator : Behaviour
     {
@@ -158,31 +156,19 @@ namespace UnityEngine
         public static AsyncOperation UnloadUnusedAssets() => AsyncOperation.Start(() => { });
     }
 
-    public class Sprite : Object
-    {
-    }
+    public class Sprite : Object { }
 
-    public class Texture : Object
-    {
-    }
+    public class Texture : Object { }
 
-    public class RenderTexture : Texture
-    {
-    }
+    public class RenderTexture : Texture { }
 
     public class Material : Object
     {
         private readonly Dictionary<string, int> _ints;
 
-        public Material(Material source)
-        {
-            _ints = new Dictionary<string, int>(source._ints);
-        }
+        public Material(Material source) { _ints = new Dictionary<string, int>(source._ints); }
 
-        internal Material()
-        {
-            _ints = new Dictionary<string, int>();
-        }
+        internal Material() { _ints = new Dictionary<string, int>(); }
 
         public void SetInt(string name, int value) => _ints[name] = value;
 
@@ -198,24 +184,16 @@ namespace UnityEngine
 
     public class Canvas : Behaviour
     {
-        public static void ForceUpdateCanvases()
-        {
-        }
+        public static void ForceUpdateCanvases() { }
     }
 
-    public class Camera : Behaviour
-    {
-    }
+    public class Camera : Behaviour { }
 
-    public abstract class PropertyAttribute : Attribute
-    {
-    }
+    public abstract class PropertyAttribute : Attribute { }
 
     public sealed class RangeAttribute : PropertyAttribute
     {
-        public RangeAttribute(float min, float max)
-        {
-        }
+        public RangeAttribute(float min, float max) { }
     }
 
     public sealed class CreateAssetMenuAttribute : Attribute
@@ -225,35 +203,24 @@ namespace UnityEngine
 
     public class TooltipAttribute : PropertyAttribute
     {
-        public TooltipAttribute(string tooltip)
-        {
-        }
+        public TooltipAttribute(string tooltip) { }
     }
 
     public class HeaderAttribute : PropertyAttribute
     {
-        public HeaderAttribute(string header)
-        {
-        }
+        public HeaderAttribute(string header) { }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
-    public sealed class SerializeField : Attribute
-    {
-    }
+    public sealed class SerializeField : Attribute { }
 
-    public sealed class HideInInspector : Attribute
-    {
-    }
+    public sealed class HideInInspector : Attribute { }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
     public sealed class RequireComponent : Attribute
     {
         public Type type;
 
-        public RequireComponent(Type type)
-        {
-            this.type = type;
-        }
+        public RequireComponent(Type type) { this.type = type; }
     }
 }

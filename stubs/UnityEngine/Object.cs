@@ -43,10 +43,7 @@ namespace UnityEngine
             }
             var source = original as GameObject ?? ((Component)(Object)original).gameObject;
             var clone = CloneTree(source, map);
-            foreach (var pair in map.Where(p => p.Key is Component).ToList())
-            {
-                CopyFields(pair.Key, pair.Value, map);
-            }
+            foreach (var pair in map.Where(p => p.Key is Component).ToList()) { CopyFields(pair.Key, pair.Value, map); }
             clone.name = source.name + "(Clone)";
             clone.transform.SetParent(parent, false);
             clone.Refresh();
@@ -59,14 +56,8 @@ namespace UnityEngine
             clone._activeSelf = source._activeSelf;
             map[source] = clone;
             map[source.transform] = clone.transform;
-            foreach (var component in source._components.Where(c => !(c is Transform)))
-            {
-                map[component] = clone.AddRaw(component.GetType());
-            }
-            foreach (Transform child in source.transform)
-            {
-                CloneTree(child.gameObject, map).transform.SetParentRaw(clone.transform);
-            }
+            foreach (var component in source._components.Where(c => !(c is Transform))) { map[component] = clone.AddRaw(component.GetType()); }
+            foreach (Transform child in source.transform) { CloneTree(child.gameObject, map).transform.SetParentRaw(clone.transform); }
             return clone;
         }
 
@@ -117,16 +108,11 @@ namespace UnityEngine
 
         public Transform transform { get; }
 
-        public GameObject() : this("GameObject")
-        {
-        }
+        public GameObject() : this("GameObject") { }
 
         public GameObject(string name, params Type[] components) : this(name, false)
         {
-            foreach (var type in components.Where(t => !typeof(Transform).IsAssignableFrom(t)))
-            {
-                AddComponent(type);
-            }
+            foreach (var type in components.Where(t => !typeof(Transform).IsAssignableFrom(t))) { AddComponent(type); }
         }
 
         internal GameObject(string name, bool unused)
@@ -164,10 +150,7 @@ namespace UnityEngine
 
         public Component AddComponent(Type type)
         {
-            foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
-            {
-                if (GetComponent(required.type) == null) AddComponent(required.type);
-            }
+            foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true)) { if (GetComponent(required.type) == null) AddComponent(required.type); }
             var component = AddRaw(type);
             component.Refresh();
             return component;
@@ -215,9 +198,7 @@ namespace UnityEngine
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => gameObject.GetComponentsInChildren<T>(includeInactive);
 
-        internal virtual void Refresh()
-        {
-        }
+        internal virtual void Refresh() { }
 
         internal virtual void DestroyComponent() => _destroyed = true;
     }
@@ -279,18 +260,13 @@ namespace UnityEngine
 
         internal void StepCoroutines()
         {
-            foreach (var routine in _coroutines.ToList())
-            {
-                if (!(routine.Current is AsyncOperation op && !op.isDone) && !Step(routine)) _coroutines.Remove(routine);
-            }
+            foreach (var routine in _coroutines.ToList()) { if (!(routine.Current is AsyncOperation op && !op.isDone) && !Step(routine)) _coroutines.Remove(routine); }
         }
 
         private static bool Step(IEnumerator routine) => routine.MoveNext();
     }
 
-    public sealed class Coroutine
-    {
-    }
+    public sealed class Coroutine { }
 
     public class ScriptableObject : Object
     {
@@ -318,17 +294,11 @@ namespace UnityEngine
 
         public Vector3 localScale = Vector3.one;
 
-        public Transform parent
-        {
-            get => _parent;
-            set => SetParent(value);
-        }
+        public Transform parent => _parent;
 
         public Transform root => _parent == null ? this : _parent.root;
 
         public int childCount => _children.Count;
-
-        public void SetParent(Transform parent) => SetParent(parent, true);
 
         public void SetParent(Transform parent, bool worldPositionStays)
         {
@@ -367,8 +337,5 @@ namespace UnityEngine
         public IEnumerator GetEnumerator() => _children.ToList().GetEnumerator();
     }
 
-    public class RectTransform : Transform
-    {
-        public Vector2 sizeDelta;
-    }
+    public class RectTransform : Transform { public Vector2 sizeDelta; }
 }

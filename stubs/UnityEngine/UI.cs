@@ -14,13 +14,9 @@ namespace UnityEngine.Events
         private readonly List<UnityAction> _listeners = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => _listeners.Add(call);
-        public void RemoveListener(UnityAction call) => _listeners.Remove(call);
         public void RemoveAllListeners() => _listeners.Clear();
 
-        public void Invoke()
-        {
-            foreach (var listener in _listeners.ToArray()) listener();
-        }
+        public void Invoke() { foreach (var listener in _listeners.ToArray()) listener(); }
     }
 
     public class UnityEvent<T0>
@@ -28,20 +24,14 @@ namespace UnityEngine.Events
         private readonly List<UnityAction<T0>> _listeners = new List<UnityAction<T0>>();
 
         public void AddListener(UnityAction<T0> call) => _listeners.Add(call);
-        public void RemoveListener(UnityAction<T0> call) => _listeners.Remove(call);
 
-        public void Invoke(T0 arg0)
-        {
-            foreach (var listener in _listeners.ToArray()) listener(arg0);
-        }
+        public void Invoke(T0 arg0) { foreach (var listener in _listeners.ToArray()) listener(arg0); }
     }
 }
 
 namespace UnityEngine.EventSystems
 {
-    public class UIBehaviour : MonoBehaviour
-    {
-    }
+    public class UIBehaviour : MonoBehaviour { }
 }
 
 namespace UnityEngine.UI
@@ -52,8 +42,6 @@ namespace UnityEngine.UI
     {
         private static readonly Material _defaultMaterial = new Material();
         [SerializeField] private Material _material;
-
-        public Color color = new Color(1, 1, 1);
 
         public virtual Material material
         {
@@ -67,19 +55,12 @@ namespace UnityEngine.UI
 
         public virtual bool Raycast(Vector2 sp, Camera eventCamera) => isActiveAndEnabled;
 
-        protected virtual void UpdateGeometry()
-        {
-        }
+        protected virtual void UpdateGeometry() { }
 
-        public virtual void Rebuild(CanvasUpdate update)
-        {
-        }
+        public virtual void Rebuild(CanvasUpdate update) { }
     }
 
-    public class Image : Graphic
-    {
-        public Sprite sprite;
-    }
+    public class Image : Graphic { public Sprite sprite; }
 
     public class RawImage : Graphic
     {
@@ -123,14 +104,10 @@ namespace UnityEngine.UI
         }
     }
 
-    public class HorizontalLayoutGroup : EventSystems.UIBehaviour
-    {
-    }
+    public class HorizontalLayoutGroup : EventSystems.UIBehaviour { }
 
     public static class LayoutRebuilder
     {
-        public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot)
-        {
-        }
+        public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot) { }
     }
 }

@@ -9,26 +9,14 @@ using UnityEngine;
 namespace Zenject
 {
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property | AttributeTargets.Method | AttributeTargets.Constructor)]
-    public sealed class InjectAttribute : Attribute
-    {
-    }
-
-    public class ZenjectException : Exception
-    {
-        public ZenjectException(string message) : base(message)
-        {
-        }
-    }
+    public sealed class InjectAttribute : Attribute { }
 
     public class DiContainer
     {
         private readonly Dictionary<Type, Binding> _bindings = new Dictionary<Type, Binding>();
         private readonly List<Binding> _nonLazy = new List<Binding>();
 
-        public DiContainer()
-        {
-            BindInstance(this);
-        }
+        public DiContainer() { BindInstance(this); }
 
         public class Binding
         {
@@ -82,13 +70,10 @@ namespace Zenject
         public object Resolve(Type contract) =>
             _bindings.TryGetValue(contract, out var binding)
                 ? binding.Get()
-                : throw new ZenjectException($"Unable to resolve '{contract.Name}'");
+                : throw new InvalidOperationException($"Unable to resolve '{contract.Name}'");
 
         // Creates what NonLazy asked for, once every installer has run.
-        public void ResolveRoots()
-        {
-            foreach (var binding in _nonLazy) binding.Get();
-        }
+        public void ResolveRoots() { foreach (var binding in _nonLazy) binding.Get(); }
 
         public T Instantiate<T>(params object[] extraArgs) => (T)Instantiate(typeof(T), extraArgs);
 
@@ -111,26 +96,14 @@ namespace Zenject
             var methods = new List<MethodInfo>();
             for (var type = injectable.GetType(); type != null; type = type.BaseType)
             {
-                foreach (var field in type.GetFields(flags).Where(f => f.IsDefined(typeof(InjectAttribute))))
-                {
-                    field.SetValue(injectable, Resolve(field.FieldType));
-                }
-                foreach (var property in type.GetProperties(flags).Where(p => p.IsDefined(typeof(InjectAttribute))))
-                {
-                    property.SetValue(injectable, Resolve(property.PropertyType));
-                }
+                foreach (var field in type.GetFields(flags).Where(f => f.IsDefined(typeof(InjectAttribute)))) { field.SetValue(injectable, Resolve(field.FieldType)); }
+                foreach (var property in type.GetProperties(flags).Where(p => p.IsDefined(typeof(InjectAttribute)))) { property.SetValue(injectable, Resolve(property.PropertyType)); }
                 methods.InsertRange(0, type.GetMethods(flags).Where(m => m.IsDefined(typeof(InjectAttribute))));
             }
-            foreach (var method in methods)
-            {
-                Engine.Invoke(method, injectable, method.GetParameters().Select(p => Resolve(p.ParameterType)).ToArray());
-            }
+            foreach (var method in methods) { Engine.Invoke(method, injectable, method.GetParameters().Select(p => Resolve(p.ParameterType)).ToArray()); }
         }
 
-        public void InjectGameObject(GameObject gameObject)
-        {
-            foreach (var behaviour in gameObject.GetComponentsInChildren<MonoBehaviour>(true)) Inject(behaviour);
-        }
+        public void InjectGameObject(GameObject gameObject) { foreach (var behaviour in gameObject.GetComponentsInChildren<MonoBehaviour>(true)) Inject(behaviour); }
     }
 
     public abstract class InstallerBase
@@ -140,27 +113,20 @@ namespace Zenject
         public abstract void InstallBindings();
     }
 
-    public abstract class Installer<TDerived> : InstallerBase where TDerived : Installer<TDerived>
-    {
-        public static void Install(DiContainer container) => container.Instantiate<TDerived>().InstallBindings();
-    }
+    public abstract class Installer<TDerived> : InstallerBase where TDerived : Installer<TDerived> { public static void Install(DiContainer container) => container.Instantiate<TDerived>().InstallBindings(); }
 
     public abstract class MonoInstaller : MonoBehaviour
     {
         [Inject] protected DiContainer Container { get; set; }
 
-        public virtual void InstallBindings()
-        {
-        }
+        public virtual void InstallBindings() { }
     }
 
     public abstract class ScriptableObjectInstaller : ScriptableObject
     {
         [Inject] protected DiContainer Container { get; set; }
 
-        public virtual void InstallBindings()
-        {
-        }
+        public virtual void InstallBindings() { }
     }
 
     // Put first under the scene's root: its Awake runs the installers, then injects every object
