@@ -37,6 +37,16 @@ public class StorageTests : GameTest
     }
 
     [Fact]
+    public void PlayerPrefsStorageCarriesBoxedObjects()
+    {
+        PlayerPrefs.SetString("__objects", "[\"cfg\"]");
+        PlayerPrefs.SetString("cfg", "{\"a\": [1, 2]}");
+        new PlayerPrefsStorage().SaveImmiediate();
+        Engine.Reset();
+        Assert.Equal("{\"a\":[1,2]}", PlayerPrefs.GetString("cfg"));
+    }
+
+    [Fact]
     public void StorageFileIsEncrypted()
     {
         Storage.SetString("secret", "plain words");
