@@ -17,7 +17,6 @@ namespace Zalvevex
                 .Add(new GameCenterSystem(contexts))
                 .Add(new GameStateSystem(contexts))
                 .Add(new InAppPurchaseSystem(contexts))
-                .Add(new LeaderboardsSystem(contexts))
                 .Add(new LoginSystem(contexts))
                 .Add(new NotificationsSystem(contexts))
                 .Add(new PauseSystem(contexts))
@@ -26,6 +25,7 @@ namespace Zalvevex
                 .Add(new SkinsSystem(contexts))
                 .Add(new SoundsSystem(contexts))
                 .Add(new StageSystem(contexts))
+                .Add(new LeaderboardsSystem(contexts))
                 .Add(new MetaCleanupSystems(contexts))
                 .Add(new GameCleanupSystems(contexts));
             container.Inject(_systems);

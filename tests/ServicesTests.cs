@@ -11,23 +11,6 @@ using Zalvevex.GUI;
 
 public class ServicesTests : GameTest
 {
-    [Fact]
-    public void GameCenterAuthenticatesSyncsAndReports()
-    {
-        var log = Log(() =>
-        {
-            Start(new GameCenterSystem(_contexts), new ScoreSystem(_contexts), new StageSystem(_contexts), new LeaderboardsSystem(_contexts));
-            _contexts.game.ReplaceScore(7);
-            SetState(GameState.GameOver);
-            _contexts.meta.ReplaceStage(3);
-            Frame();
-        });
-        foreach (var call in new[] { "Authenticate()", "SyncAchievements()", "SyncLeaderBoards()", "ReportScore(7, leaderboard_highscore)", "ReportScore(3, leaderboard_stage)" })
-        {
-            Assert.Contains("GameCenter: " + call, log);
-        }
-    }
-
     class PaidProvider : IInAppProvider
     {
         readonly HashSet<string> _bought = new HashSet<string>();
@@ -136,5 +119,22 @@ public class StartTests : GameTest
         Engine.RunFrame();
         Assert.False(_contexts.meta.flagSaveRequest);
         Assert.Equal(3, new EncryptedFileStorage().GetInt("coins", 0));
+    }
+
+    [Fact]
+    public void GameCenterAuthenticatesSyncsAndReports()
+    {
+        var log = Log(() =>
+        {
+            Engine.RunFrame();
+            _contexts.game.ReplaceScore(7);
+            SetState(GameState.GameOver);
+            _contexts.meta.ReplaceStage(3);
+            Engine.RunFrame();
+        });
+        foreach (var call in new[] { "Authenticate()", "SyncAchievements()", "SyncLeaderBoards()", "ReportScore(7, leaderboard_highscore)", "ReportScore(3, leaderboard_stage)" })
+        {
+            Assert.Contains("GameCenter: " + call, log);
+        }
     }
 }
