@@ -209,6 +209,12 @@ public class CommonTests : EngineTest
         Frames(20);
         Assert.Equal(1f, group.alpha, 3);
         Assert.Equal(1f, group.transform.localScale.y, 3);
+        group.alpha = 0;
+        Frames(1);
+        Assert.Equal(0f, group.alpha);
+        bouncy.Animate(group);
+        Frames(5);
+        Assert.Equal(0.5f, group.alpha, 3);
     }
 
     [Fact]

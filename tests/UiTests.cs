@@ -30,7 +30,11 @@ public class UiTests : GameTest
         Input.PressKey(KeyCode.Escape);
         Frame();
         Assert.Equal(0f, shown.alpha);
+        modals.ShowModal(new ModalWindowParams { CloseEnable = false, Buttons = new[] { new ButtonSetUp("OK", () => clicked++, isBackButton: true) } });
         modals.ShowModal("A", "1");
+        Input.PressKey(KeyCode.Escape);
+        Frame();
+        Assert.Equal((1, 1f), (clicked, shown.alpha));
         modals.ShowModal("B", "2");
         modals.CloseAllModals();
         Assert.Equal(0f, shown.alpha);

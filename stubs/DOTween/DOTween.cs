@@ -39,13 +39,13 @@ namespace DG.Tweening
 
         internal abstract void Goto(float time);
 
-        // Moves on by frame time; true once the end is reached.
+        // Moves on by frame time; true once the end is reached, where it stops until restarted.
         internal bool Advance(float deltaTime)
         {
             if (!playing) return false;
             elapsed = Math.Min(elapsed + deltaTime, Duration);
             Goto(elapsed);
-            return elapsed >= Duration;
+            return !(playing = elapsed < Duration);
         }
 
         public void Restart()

@@ -27,7 +27,7 @@ namespace UnityEngine
                 behaviour._started = true;
                 Send(behaviour, "Start");
             }
-            foreach (var behaviour in behaviours.Where(b => b._on)) Send(behaviour, "Update");
+            foreach (var behaviour in behaviours.Where(b => b._on).ToList().Where(b => b._on)) Send(behaviour, "Update");
             foreach (var behaviour in behaviours) behaviour.StepCoroutines();
             DG.Tweening.DOTween.Update(deltaTime);
             HighlyFramework.Timers.Timer.Update(deltaTime);
