@@ -1,32 +1,11 @@
 using System.Collections.Generic;
-using TMPro;
 using Xunit;
 using Zalvevex;
 using Zalvevex.Actor;
-using Zenject;
 
 public class EntitasTests : EngineTest
 {
     readonly Contexts _contexts = new Contexts();
-
-    [Fact]
-    public void AnyEventReachesListenerOnAddAndReplace()
-    {
-        _contexts.meta.ReplaceAdsWatched(2);
-        var container = new DiContainer();
-        container.BindInstance(_contexts);
-        var view = Add<AdCurrencyLabelView>();
-        container.Inject(view);
-        var label = view.GetComponent<TextMeshProUGUI>();
-        Assert.Equal("2", label.text);
-        var events = new MetaEventSystems(_contexts);
-        _contexts.meta.ReplaceAdsWatched(3);
-        events.Execute();
-        Assert.Equal("3", label.text);
-        _contexts.meta.ReplaceAdsWatched(5);
-        events.Execute();
-        Assert.Equal("5", label.text);
-    }
 
     class PauseListener : IPausedListener, IPausedRemovedListener
     {

@@ -96,9 +96,11 @@ public class GameSystemsTests : GameTest
         Start(new CurrenciesSystem(_contexts), new SaveSystem(_contexts));
         var label = Add<AdCurrencyLabelView>();
         _container.Inject(label);
+        var text = label.GetComponent<TextMeshProUGUI>();
+        Assert.Equal("2", text.text);
         _contexts.meta.isRewardedAdWatched = true;
         Frame(2);
-        Assert.Equal("3", label.GetComponent<TextMeshProUGUI>().text);
+        Assert.Equal("3", text.text);
         Assert.Equal(3, new EncryptedFileStorage().GetInt("adsWatched", 0));
     }
 

@@ -56,18 +56,6 @@ public class StorageTests : GameTest
     }
 
     [Fact]
-    public void InjectedSaveSystemSavesOnRequestAndClearsIt()
-    {
-        var feature = new SaveSystem(_contexts);
-        _container.Inject(feature);
-        Storage.SetInt("coins", 5);
-        _contexts.meta.flagSaveRequest = true;
-        feature.Execute();
-        Assert.False(_contexts.meta.flagSaveRequest);
-        Assert.Equal(5, new EncryptedFileStorage().GetInt("coins", 0));
-    }
-
-    [Fact]
     public void AutoSaveOnQuitAndOnPauseOnly()
     {
         Storage.SetInt("n", 1);

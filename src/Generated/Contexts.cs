@@ -59,7 +59,3 @@ public static class MetaMatcher
     public static IMatcher<MetaEntity> Stage => Matcher<MetaEntity>.AllOf(typeof(StageComponent));
     public static IMatcher<MetaEntity> StageDistance => Matcher<MetaEntity>.AllOf(typeof(StageDistanceComponent));
 }
-
-public static class InputMatcher
-{
-}

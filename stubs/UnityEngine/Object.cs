@@ -298,8 +298,6 @@ namespace UnityEngine
 
         public Transform root => _parent == null ? this : _parent.root;
 
-        public int childCount => _children.Count;
-
         public void SetParent(Transform parent, bool worldPositionStays)
         {
             if (_parent == parent) return;
