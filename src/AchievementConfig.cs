@@ -35,7 +35,7 @@ public class AchievementConfig : ScriptableObject
 
         if (achievementConfigMap.TryGetValue(achievementId, out Definition achievement))
         {
-            return achievement.androidId;
+            return Application.platform == RuntimePlatform.IPhonePlayer ? achievement.iosId : achievement.androidId;
         }
 
         Debug.LogError($"Achievement: {achievementId} not found in definition!");

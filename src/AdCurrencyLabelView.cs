@@ -8,14 +8,15 @@ namespace Zalvevex
     public class AdCurrencyLabelView : MonoBehaviour, IAdsWatchedListener
     {
         TextMeshProUGUI _label;
+        MetaEntity _listener;
         
         [Inject]
         void Init(Contexts contexts)
         {
             _label = GetComponent<TextMeshProUGUI>();
 
-            contexts.meta.CreateEntity()
-                .AddAdsWatchedListener(this);
+            _listener = contexts.meta.CreateEntity();
+            _listener.AddAdsWatchedListener(this);
 
             if (contexts.meta.hasAdsWatched)
             {
@@ -31,6 +32,11 @@ namespace Zalvevex
         void UpdateLabel(int value)
         {
             _label.SetText(value.ToString());
+        }
+
+        void OnDestroy()
+        {
+            _listener.Destroy();
         }
     }
 }

@@ -32,7 +32,7 @@ namespace Zalvevex
             {
                 angle *= -1;
             }
-            spawnPoint = dir + RotateBy(dir, angle) * lenght;
+            spawnPoint = contactPoint + RotateBy(dir, angle) * lenght;
         }
         
         static Vector2 RotateBy(Vector2 v, float a, bool bUseRadians = false)

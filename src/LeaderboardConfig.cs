@@ -35,7 +35,8 @@ public class LeaderboardConfig : ScriptableObject
 
         if (leaderboardConfigMap.TryGetValue(leaderboardId, out Definition definition))
         {
-            return definition.androidId;
+            return Application.platform == RuntimePlatform.IPhonePlayer ? definition.iosId
+                : Debug.isDebugBuild ? definition.devAndroidId : definition.androidId;
         }
 
         Debug.LogError($"Leaderboard: {leaderboardId} not found in definition!");

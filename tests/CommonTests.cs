@@ -17,10 +17,9 @@ public class CommonTests : EngineTest
     public void CosmicRayTouchesTheCircleAndStartsAsideOfIt()
     {
         new CosmicRayService().CalculateRandomCosmicRay(3f, 2f, out var contact, out var spawn);
-        var dir = contact.normalized;
         Assert.Equal(3f, contact.magnitude, 3);
-        Assert.Equal(2f, (spawn - dir).magnitude, 3);
-        Assert.Equal(0f, (spawn - dir).x * dir.x + (spawn - dir).y * dir.y, 3);
+        Assert.Equal(2f, (spawn - contact).magnitude, 3);
+        Assert.Equal(0f, (spawn - contact).x * contact.x + (spawn - contact).y * contact.y, 3);
     }
 
     [Fact]
@@ -88,9 +87,15 @@ public class CommonTests : EngineTest
         var achievements = ScriptableObject.CreateInstance<AchievementConfig>();
         achievements.achievements.Add(new AchievementConfig.Definition { id = "stage", androidId = "a1", iosId = "i1" });
         var leaderboards = ScriptableObject.CreateInstance<LeaderboardConfig>();
-        leaderboards.leaderboards.Add(new LeaderboardConfig.Definition { id = "highscore", androidId = "l1" });
+        leaderboards.leaderboards.Add(new LeaderboardConfig.Definition { id = "highscore", androidId = "l1", iosId = "li", devAndroidId = "ld" });
         Assert.Equal("a1", achievements.GetPlatformDependentId("stage"));
         Assert.Equal("l1", leaderboards.GetPlatformDependentId("highscore"));
+        Debug.isDebugBuild = true;
+        Assert.Equal("ld", leaderboards.GetPlatformDependentId("highscore"));
+        Debug.isDebugBuild = false;
+        Application.platform = RuntimePlatform.IPhonePlayer;
+        Assert.Equal(("i1", "li"), (achievements.GetPlatformDependentId("stage"), leaderboards.GetPlatformDependentId("highscore")));
+        Application.platform = RuntimePlatform.Android;
         Assert.Null(achievements.GetPlatformDependentId("nope"));
         Assert.Null(leaderboards.GetPlatformDependentId("nope"));
     }
@@ -101,12 +106,13 @@ public class CommonTests : EngineTest
         var animation = Add<UISpriteAnimation>();
         animation.image = animation.gameObject.AddComponent<RawImage>();
         animation.uvTieX = animation.uvTieY = 2;
+        animation.startingFrame = 1;
         Frames(1);
-        Assert.Equal(new Rect(new Vector2(0, 0.5f), new Vector2(0.5f, 0.5f)), animation.image.uvRect);
-        Frames(3);
+        Assert.Equal(new Rect(new Vector2(0.5f, 0.5f), new Vector2(0.5f, 0.5f)), animation.image.uvRect);
+        Frames(2);
         Assert.Equal(new Rect(new Vector2(0.5f, 0), new Vector2(0.5f, 0.5f)), animation.image.uvRect);
         Frames(1);
-        Assert.Equal(new Vector2(0, 0.5f), animation.image.uvRect.position);
+        Assert.Equal(new Vector2(0.5f, 0.5f), animation.image.uvRect.position);
     }
 
     class Counter : IUpdateable { public int calls; public void UpdateCallback() => calls++; }

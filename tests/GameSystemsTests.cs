@@ -102,6 +102,10 @@ public class GameSystemsTests : GameTest
         Frame(2);
         Assert.Equal("3", text.text);
         Assert.Equal(3, new EncryptedFileStorage().GetInt("adsWatched", 0));
+        UnityEngine.Object.Destroy(label.gameObject);
+        _contexts.meta.isRewardedAdWatched = true;
+        Frame(2);
+        Assert.Equal("3", text.text);
     }
 
     [Theory]

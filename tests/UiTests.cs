@@ -19,12 +19,12 @@ public class UiTests : GameTest
         modals.ShowModal("Hello", "World");
         Assert.Equal(("Hello", "World", 1f), (window.headerText.text, window.textBottom.GetComponent<TextMeshProUGUI>().text, shown.alpha));
         var clicked = 0;
-        modals.ShowModal(new ModalWindowParams { Pause = true, Buttons = new[] { new ButtonSetUp("No"), new ButtonSetUp("Yes", () => clicked++) } }.SetHeader("Sure?"));
+        modals.ShowModal(new ModalWindowParams { Pause = true, Buttons = new[] { new ButtonSetUp("No"), new ButtonSetUp("Yes", () => clicked++) }, OnClosed = () => clicked += 10 }.SetHeader("Sure?"));
         Assert.True(_contexts.game.isPaused);
         var yes = window.buttonsPanel.transform.GetChild(1);
         Assert.Equal("Yes", yes.GetComponentInChildren<TextMeshProUGUI>().text);
         yes.GetComponent<Button>().onClick.Invoke();
-        Assert.Equal(1, clicked);
+        Assert.Equal(11, clicked);
         Assert.False(_contexts.game.isPaused);
         Assert.Equal(("Hello", 1f), (window.headerText.text, shown.alpha));
         Input.PressKey(KeyCode.Escape);
@@ -34,8 +34,10 @@ public class UiTests : GameTest
         modals.ShowModal("A", "1");
         Input.PressKey(KeyCode.Escape);
         Frame();
-        Assert.Equal((1, 1f), (clicked, shown.alpha));
-        modals.ShowModal("B", "2");
+        Assert.Equal((11, 1f), (clicked, shown.alpha));
+        modals.ShowModal(new ModalWindowParams { RenderTexture = new RenderTexture() });
+        modals.ShowModal(new ModalWindowParams { ContentRight = "B" });
+        Assert.False(window.rawImage.activeSelf);
         modals.CloseAllModals();
         Assert.Equal(0f, shown.alpha);
     }

@@ -18,7 +18,7 @@ namespace Zalvevex.Common
 
 			setTimerText(_minutes);
 
-			_timerTask = Timer.InvokeDelayed(60f, updateTimerText, recursive: true);
+			if (_minutes > 0) _timerTask = Timer.InvokeDelayed(60f, updateTimerText, recursive: true);
 		}
 
 		private void setTimerText(int aMinutes)

@@ -78,7 +78,7 @@ namespace Zalvevex.Common
                 _timeBuffer -= _frameTime;
                 _index++;
 
-                if (_index >= startingFrame + framesCount)
+                if (_index < startingFrame || _index >= startingFrame + framesCount)
                 {
                     _index = startingFrame;
                 }

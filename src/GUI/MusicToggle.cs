@@ -43,5 +43,10 @@ namespace Zalvevex.GUI
 			var rawText = _isEnabled ? ON : OFF;
 			label.text = _localization.GetLocalizedText(rawText);
 		}
+
+		private void OnDestroy()
+		{
+			_localization.OnLanguageChange -= SetLabel;
+		}
 	}
 }

@@ -84,11 +84,7 @@ namespace UnityEngine
 
     public static class Time { public static float deltaTime; }
 
-    public enum KeyCode
-    {
-        None = 0,
-        Escape = 27,
-    }
+    public enum KeyCode { Escape = 27 }
 
     public static class Input
     {
@@ -134,11 +130,15 @@ namespace UnityEngine
         public static string persistentDataPath { get; set; } =
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Zalvevex");
 
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
+
         public static void OpenURL(string url) => Debug.Log($"OpenURL: {url}");
     }
 
     public static class Debug
     {
+        public static bool isDebugBuild { get; set; }
+
         public static void Log(object message) => Console.WriteLine(message);
 
         public static void LogError(object message) => Console.Error.WriteLine(message);

@@ -7,7 +7,7 @@ namespace UnityEngine.Rendering
 {
     public enum AmbientMode { Skybox = 0, Trilight = 1, Flat = 3, Custom = 4 }
 
-    public enum CompareFunction { Disabled, Never, Less, Equal, LessEqual, Greater, NotEqual, GreaterEqual, Always }
+    public enum CompareFunction { Always = 8 }
 }
 
 namespace UnityEngine.SceneManagement
@@ -75,7 +75,7 @@ namespace UnityEngine
         public static float fogEndDistance { get; set; }
     }
 
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { UpperCenter = 1, MiddleCenter = 4, LowerCenter = 7 }
 
     public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
 

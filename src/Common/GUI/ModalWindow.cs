@@ -59,6 +59,8 @@ namespace Zalvevex.Common.GUI
 		
 		RectTransform				 _sizeFitter;
 
+		Action                      _onClosed;
+
 		void Awake()
 		{
 			_sizeFitter = transform.GetChild(1).GetComponent<RectTransform>();
@@ -124,7 +126,10 @@ namespace Zalvevex.Common.GUI
 
 			SetEnabled(false);
 
+			Action onClosed = _onClosed;
+			_onClosed = null;
 			Closed.Invoke();
+			onClosed?.Invoke();
 		}
 
 		void SetButtons(ButtonSetUp[] buttons, bool closeEnable)
@@ -251,10 +256,7 @@ namespace Zalvevex.Common.GUI
 
 		private void SetOnCloseCallback(Action action)
 		{
-			if (action != null)
-			{
-				Closed.Add(action);
-			}
+			_onClosed = action;
 		}
 
 		void SetImageContent(Sprite image, RenderTexture renderTexture, Vector2 renderTextureSize, string content, float imageLayoutHeight)
@@ -295,6 +297,7 @@ namespace Zalvevex.Common.GUI
 			else
 			{
 				this.image.SetActive(false);
+				rawImage.SetActive(false);
 			}
 		}
 
