@@ -23,15 +23,15 @@ namespace Zalvevex.Common
 
 		private void setTimerText(int aMinutes)
 		{
-			int minutes = aMinutes / 60;
+			int hours = aMinutes / 60;
 			aMinutes %= 60;
 			string timerText = String.Empty;
-			if (minutes < 10)
+			if (hours < 10)
 			{
 				timerText += "0";
 			}
 
-			timerText += Convert.ToString(minutes) + ":";
+			timerText += Convert.ToString(hours) + ":";
 
 			if (aMinutes < 10)
 			{
