@@ -15,7 +15,7 @@ namespace Zalvevex
 
         public override void Authenticate()
         {
-            Debug.Log($"GameCenter: Authenticate()");
+            Debug.Log("GameCenter: Authenticate()");
         }
 
         public override bool IsUserAuthenticated()
@@ -26,12 +26,12 @@ namespace Zalvevex
 
         public override void ShowAchievementsWindow()
         {
-            Debug.Log($"GameCenter: ShowAchievementsWindow()");
+            Debug.Log("GameCenter: ShowAchievementsWindow()");
         }
 
         public override void ShowLeaderboardWindow()
         {
-            Debug.Log($"GameCenter: ShowLeaderboardWindow()");
+            Debug.Log("GameCenter: ShowLeaderboardWindow()");
         }
 
         public override void ReportScore(long score, string scoreId)
@@ -41,17 +41,17 @@ namespace Zalvevex
 
         public override void ResetAchievements()
         {
-            Debug.Log($"GameCenter: ResetAchievements()");
+            Debug.Log("GameCenter: ResetAchievements()");
         }
 
         public override void SyncAchievements()
         {
-            Debug.Log($"GameCenter: SyncAchievements()");
+            Debug.Log("GameCenter: SyncAchievements()");
         }
 
         public override void SyncLeaderBoards()
         {
-            Debug.Log($"GameCenter: SyncLeaderBoards()");
+            Debug.Log("GameCenter: SyncLeaderBoards()");
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Zalvevex
 
         public DateTime? LastLogin
         {
-            get => _storage.HasKey(LastLoginKey) ? new DateTime(_storage.GetLong(LastLoginKey, 0)) : (DateTime?)null;
+            get => _storage.HasKey(LastLoginKey) ? new DateTime(_storage.GetLong(LastLoginKey, 0)) : null;
             set => _storage.SetLong(LastLoginKey, value.Value.Ticks);
         }
     }
