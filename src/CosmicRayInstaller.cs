@@ -17,22 +17,20 @@ namespace Zalvevex
     {
         public void CalculateRandomCosmicRay(float radius, float lenght,out Vector2 contactPoint, out Vector2 spawnPoint)
         {
-            var dir = new Vector2(UnityEngine.Random.Range(-1, 1f), UnityEngine.Random.Range(-1, 1f))
-                .normalized;
-            contactPoint = dir * radius;
+            contactPoint = new Vector2(UnityEngine.Random.Range(-1, 1f), UnityEngine.Random.Range(-1, 1f))
+                .normalized * radius;
             CalculateCosmicRayForContactPoint(contactPoint, lenght, out spawnPoint);
         }
         
         public void CalculateCosmicRayForContactPoint(Vector2 contactPoint, float lenght, out Vector2 spawnPoint)
         {
          
-            var dir = contactPoint.normalized;
             var angle = 90f;
             if (UnityEngine.Random.Range(0, 2) == 0)
             {
                 angle *= -1;
             }
-            spawnPoint = contactPoint + RotateBy(dir, angle) * lenght;
+            spawnPoint = contactPoint + RotateBy(contactPoint.normalized, angle) * lenght;
         }
         
         static Vector2 RotateBy(Vector2 v, float a, bool bUseRadians = false)

@@ -29,8 +29,7 @@ namespace Zalvevex
 
         protected override void Execute(List<MetaEntity> entities)
         {
-            MetaEntity meta = entities.SingleEntity();
-            OnEnter(meta.gameState.previous);
+            OnEnter(entities.SingleEntity().gameState.previous);
         }
     }
 }

@@ -86,8 +86,7 @@ namespace Zalvevex.Common
 		    PlayerPrefs.SetString(ObjectsKey, Json.Serialize(_objects.ToList()));
 			foreach (string objectName in _objects)
 			{
-			    var data = (string)BoxObject(objectName, _storage, _objects);
-                PlayerPrefs.SetString(objectName, data);
+				PlayerPrefs.SetString(objectName, (string)BoxObject(objectName, _storage, _objects));
 			}
 			PlayerPrefs.Save();
 		}

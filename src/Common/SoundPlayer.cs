@@ -70,12 +70,11 @@ namespace Zalvevex.Common
         public void RepeatingUpdate()
         {
             if (!_isRepeating) return;
-            double time = AudioSettings.dspTime;
             // Schedules the next clip once the DSP time is within half a repeat delay of it, so it
             // is queued ahead of time and starts exactly on the beat. Example: with a delay of 2
             // and the next clip at 10.0, it is scheduled once dspTime passes 9.0, and the clip
             // after that is due at 12.0.
-            if (time + _repeatDelay * 0.5 > _nextClipTime)
+            if (AudioSettings.dspTime + _repeatDelay * 0.5 > _nextClipTime)
             {
                 Audio.clip = RandomClip;
                 Audio.pitch = RandomPitch;
@@ -98,8 +97,7 @@ namespace Zalvevex.Common
 
         public void Play(bool oneShot = true)
         {
-            AudioClip clip = RandomClip;
-            PlayClip(clip, oneShot);
+            PlayClip(RandomClip, oneShot);
         }
 
         /// <summary>
@@ -108,8 +106,7 @@ namespace Zalvevex.Common
         /// </summary>
         public void PlayDelayed(float delay)
         {
-            AudioClip clip = RandomClip;
-            Audio.clip = clip;
+            Audio.clip = RandomClip;
             Audio.PlayDelayed(delay);
         }
 

@@ -24,9 +24,7 @@ namespace Zalvevex.Common
                 return scene;
             }
 
-            var go = GameObject.FindGameObjectsWithTag(SubScene.TAG);
-
-            foreach (var g in go)
+            foreach (var g in GameObject.FindGameObjectsWithTag(SubScene.TAG))
             {
                 var subscene = g.GetComponent<SubScene>();
 
@@ -56,9 +54,7 @@ namespace Zalvevex.Common
 
         public static void UnloadSubScene(string sceneName, bool unloadResources = false)
         {
-            var scene = SceneManager.GetSceneByName(sceneName);
-
-            if (scene.IsValid())
+            if (SceneManager.GetSceneByName(sceneName).IsValid())
             {
                 SceneManager.UnloadSceneAsync(sceneName);
                 Instance._scenes.Remove(sceneName);

@@ -11,8 +11,7 @@ namespace Zalvevex.Common
 
 		void Start()
 		{
-			var image = GetComponent<Image>();
-			image.SetOnTop(comparison);
+			GetComponent<Image>().SetOnTop(comparison);
 		}
 
 	}

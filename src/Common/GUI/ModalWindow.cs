@@ -172,8 +172,7 @@ namespace Zalvevex.Common.GUI
 			
 			for (int i = 0; i < _buttons.Count; ++i)
 			{
-				ButtonInstance instance = _buttons[i];
-				instance.gameObject.SetActive(i < numButtons);
+				_buttons[i].gameObject.SetActive(i < numButtons);
 			}
 		}
 
