@@ -37,7 +37,7 @@ namespace Zalvevex
         {
             if (!bUseRadians)
             {
-                a *= (float)(Mathf.PI / 180.0);
+                a *= Mathf.Deg2Rad;
             }
             var cos = Math.Cos(a);
             var sin = Math.Sin(a);
